@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace AlriLor.RENSANEX.Control
+{
+    public class MDIForm : TabPage
+    {
+        public MDIForm()
+        {
+        }
+    }
+}
