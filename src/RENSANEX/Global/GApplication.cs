@@ -261,7 +261,7 @@ namespace AlriLor.RENSANEX.Global
             {
                 SCREEN_RCODE rc = GContainer.M_SCR.Load(szScreenCode, screenOption, out screenResult);
 
-                if (rc != SCREEN_RCODE.OK)
+                if (rc != SCREEN_RCODE.SUCCESS)
                 {
                     // Result codes not listed here return -1 without showing a message.
                     switch (rc)

@@ -8,8 +8,6 @@ using System.IO;
 using System.Text;
 
 using AlriLor.RENSANEX.Common.Data;
-using AlriLor.RENSANEX.Common.DataCollection;
-using AlriLor.RENSANEX.Common.LogHandling;
 
 #endregion
 

@@ -1,0 +1,58 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using AlriLor.RENSANEX.Common.Data;
+using AlriLor.RENSANEX.Common.Profile;
+using AlriLor.RENSANEX.Crypto;
+using Xunit;
+
+namespace AlriLor.Tests
+{
+    public class RuleTests
+    {
+        [Fact]
+        public void DictionaryIndexerThrowsOnMissingKeyAndDefaultFormDoesNot()
+        {
+            var od = new ObjectDictionary();
+            od["OPCODE"] = "CONNECT";
+            Assert.Equal("CONNECT", od["OPCODE"]);
+            Assert.Equal("", od["DB", ""]);
+            Assert.Throws<KeyNotFoundException>(() => od["DB"]);
+        }
+
+        [Fact]
+        public void XmlProfileWritesToFileAndNewInstanceReadsBack()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+            try
+            {
+                var profile = new Xml(file);
+                profile.SetValue("DATABASE", "PORT", 5432);
+                profile.SetValue("DATABASE", "NAME", "insidebank");
+
+                var again = new Xml(file);
+                Assert.Equal(5432, again.GetValue("DATABASE", "PORT", 0));
+                Assert.Equal("insidebank", again.GetValue("DATABASE", "NAME", ""));
+                Assert.Equal("none", again.GetValue("DATABASE", "USER", "none"));
+                Assert.Equal(new[] { "PORT", "NAME" }, again.GetEntryNames("DATABASE"));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Theory]
+        [InlineData("12345678")]
+        [InlineData("비밀번호1")]
+        public void BlowfishRoundTripKeepsTextWhateverItsLength(string plain)
+        {
+            var bf = new BlowfishX();
+            bf.SetKey(Convert.ToBase64String(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16 }));
+            string enc = bf.EncryptString(plain);
+            Assert.NotEqual(plain, enc);
+            Assert.Equal(0, Convert.FromBase64String(enc).Length % 8);
+            Assert.Equal(plain, bf.DecryptString(enc));
+        }
+    }
+}
