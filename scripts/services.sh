@@ -6,8 +6,29 @@ ROOT=$(cd "$(dirname "$0")/.." && pwd)
 RUN=${ALRILOR_RUN:-/tmp/alrilor}
 PGBIN=$(ls -d /usr/lib/postgresql/*/bin | sort -V | tail -1)
 PGPORT=55432
+MSPORT=51433
 
 pg() { runuser -u postgres -- "$@"; }
+
+sqlite_file() {
+    rm -f "$1"
+    python3 -c "import sqlite3,sys; c=sqlite3.connect(sys.argv[1]); c.executescript(open(sys.argv[2]).read()); c.commit()" "$1" "$2"
+    chmod 666 "$1"
+}
+
+stop_pid() {
+    [ -f "$RUN/$1.pid" ] && kill "$(cat "$RUN/$1.pid")" 2>/dev/null || true
+    rm -f "$RUN/$1.pid"
+}
+
+wait_port() {
+    for _ in $(seq 50); do
+        (echo >/dev/tcp/127.0.0.1/$1) 2>/dev/null && return 0
+        sleep 0.2
+    done
+    echo "port $1 did not open" >&2
+    return 1
+}
 
 start() {
     mkdir -p "$RUN"
@@ -30,15 +51,20 @@ CREATE DATABASE insidebank OWNER alrilor;
 SQL
     PGPASSWORD=alrilor psql -q -h 127.0.0.1 -p $PGPORT -U alrilor -d insidebank -v ON_ERROR_STOP=1 -f "$ROOT/db/insidebank.sql" >/dev/null
 
-    # SQLite file
-    rm -f "$RUN/AlriLor.db"
-    python3 -c "import sqlite3,sys; c=sqlite3.connect(sys.argv[1]); c.executescript(open(sys.argv[2]).read()); c.commit()" \
-        "$RUN/AlriLor.db" "$ROOT/db/sqlite.sql"
-    chmod 666 "$RUN/AlriLor.db"
+    # SQLite file, and the SQLite file behind the SQL Server stand-in
+    sqlite_file "$RUN/AlriLor.db" "$ROOT/db/sqlite.sql"
+    sqlite_file "$RUN/mssql.db" "$ROOT/db/mssql.sql"
+
+    # SQL Server stand-in (stubs/mssql_stub.py): TDS on loopback
+    stop_pid mssql
+    nohup python3 "$ROOT/stubs/mssql_stub.py" --port $MSPORT --db "$RUN/mssql.db" >"$RUN/mssql.log" 2>&1 &
+    echo $! >"$RUN/mssql.pid"
+    wait_port $MSPORT
     echo "services started ($RUN)"
 }
 
 stop() {
+    stop_pid mssql
     [ -d "$RUN/pg" ] && pg "$PGBIN/pg_ctl" stop -D "$RUN/pg" -m fast >/dev/null 2>&1 || true
     echo "services stopped"
 }

@@ -393,7 +393,7 @@ namespace AlriLor.Screen
             var Ev_ = new ScreenEventArgs();
             Ev_.Data["OPCODE"] = "DBTableSelectedName";
             Ev_.Data["MSG"] = e.Node.Text;
-            Ev_.Data["DB"] = "BP";
+            Ev_.Data["DB"] = "SQL";
             OnScreen_Send(Ev_);
         }
 

@@ -395,7 +395,7 @@ namespace AlriLor.Screen {
                             recvData.TargetScreenCode = "3002";
 
                             recvData.Data["OPCODE"] = "INFOTABLENAME";
-                            recvData.Data["SelDB"] = "SQL";
+                            recvData.Data["SelDB"] = "PG";
                             recvData.Data["TABLE_NAME"] = strWord.ToUpper();
 
                             this.OnScreen_Send( recvData );
@@ -617,6 +617,7 @@ CREATE USER [dzicube] FOR LOGIN [dzicube]
             this.dataGridView1.Size = new System.Drawing.Size(753, 281);
             this.dataGridView1.TabIndex = 1;
             this.dataGridView1.CellMouseDoubleClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dataGridView1_CellMouseDoubleClick);
+            this.dataGridView1.DataBindingComplete += new System.Windows.Forms.DataGridViewBindingCompleteEventHandler(this.dataGridView1_DataBindingComplete);
             // 
             // statusStrip1
             // 

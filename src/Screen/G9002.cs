@@ -130,8 +130,8 @@ namespace AlriLor.Screen
             ScreenEventArgs arg = new ScreenEventArgs();
             arg.Data["OPCODE"] = "DBTableSelectedName";
             arg.Data["MSG"] = e.Node.Text;
-            // "BP" tells the receiving screen which database the table name belongs to.
-            arg.Data["DB"] = "BP";
+            // "SQL" tells the receiving screen the table name belongs to the SQLite database.
+            arg.Data["DB"] = "SQL";
             OnScreen_Send(arg);
         }
 
@@ -209,6 +209,8 @@ namespace AlriLor.Screen
             this.treeDB.Size = new System.Drawing.Size(284, 261);
             this.treeDB.TabIndex = 1;
             this.treeDB.KeyDown += new System.Windows.Forms.KeyEventHandler(this.treeDB_KeyDown);
+            this.treeDB.NodeMouseClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.treeDB_NodeMouseClick);
+            this.treeDB.NodeMouseDoubleClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.treeDB_NodeMouseDoubleClick);
             // 
             // treeIL
             // 
