@@ -1,5 +1,6 @@
 -- InsideBank database (PostgreSQL): the tables AlriLor reads and writes.
 CREATE TABLE GLOG (
+    LOG_SEQ   SERIAL PRIMARY KEY,
     LOG_DATE  VARCHAR(8)   NOT NULL,
     LOG_TIME  VARCHAR(6)   NOT NULL,
     LOG_LEVEL VARCHAR(10),

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using AlriLor;
@@ -77,6 +78,50 @@ namespace AlriLor.Tests
                 Thread.Sleep(10);
             }
             return condition();
+        }
+
+        /// <summary>A private field of a screen or control.</summary>
+        public static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        }
+
+        /// <summary>Raises a control's event the way the user's action does (its protected On... method).</summary>
+        public static void Raise(object control, string onMethod, EventArgs args)
+        {
+            Type type = control.GetType();
+            MethodInfo method = null;
+            while (method == null && type != null)
+            {
+                method = type.GetMethod(onMethod, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, new[] { args.GetType() }, null);
+                type = type.BaseType;
+            }
+            method.Invoke(control, new object[] { args });
+        }
+
+        /// <summary>Runs an action that shows a message box, closes the box and returns its text.</summary>
+        public static string MessageBoxText(Action action)
+        {
+            string text = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    FieldInfo field = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    if (field == null)
+                        continue;
+                    text = (string)field.GetValue(form);
+                    timer.Stop();
+                    form.Close();
+                    return;
+                }
+            };
+            timer.Start();
+            action();
+            WaitFor(() => text != null, 5000);
+            timer.Stop();
+            return text;
         }
 
         private static void Loop()
