@@ -7,6 +7,8 @@ RUN=${ALRILOR_RUN:-/tmp/alrilor}
 PGBIN=$(ls -d /usr/lib/postgresql/*/bin | sort -V | tail -1)
 PGPORT=55432
 MSPORT=51433
+MYPORT=53306
+REMOTEPORT=58100
 
 pg() { runuser -u postgres -- "$@"; }
 
@@ -49,7 +51,37 @@ DROP ROLE IF EXISTS alrilor;
 CREATE ROLE alrilor LOGIN PASSWORD 'alrilor';
 CREATE DATABASE insidebank OWNER alrilor;
 SQL
-    PGPASSWORD=alrilor psql -q -h 127.0.0.1 -p $PGPORT -U alrilor -d insidebank -v ON_ERROR_STOP=1 -f "$ROOT/db/insidebank.sql" >/dev/null
+    for f in insidebank.sql insidebank_data.sql; do
+        PGPASSWORD=alrilor psql -q -h 127.0.0.1 -p $PGPORT -U alrilor -d insidebank -v ON_ERROR_STOP=1 -f "$ROOT/db/$f" >/dev/null
+    done
+
+    # MariaDB: the ERP database, reached through the ODBC DSN ERPDB ($ODBCINI)
+    if [ ! -d "$RUN/mysql" ]; then
+        install -d -o mysql "$RUN/mysql"
+        mariadb-install-db --user=mysql --datadir="$RUN/mysql" --auth-root-authentication-method=normal >/dev/null
+    fi
+    if ! mariadb-admin -S "$RUN/mysql.sock" -u root ping >/dev/null 2>&1; then
+        nohup mariadbd --user=mysql --datadir="$RUN/mysql" --port=$MYPORT --bind-address=127.0.0.1 --skip-name-resolve \
+            --socket="$RUN/mysql.sock" --pid-file="$RUN/mysql.pid" --log-error="$RUN/mysql.log" >/dev/null 2>&1 &
+        wait_port $MYPORT
+    fi
+    mariadb -S "$RUN/mysql.sock" -u root <<SQL
+DROP DATABASE IF EXISTS erp;
+CREATE DATABASE erp CHARACTER SET utf8mb4;
+CREATE USER IF NOT EXISTS 'erp'@'%' IDENTIFIED BY 'erp1234';
+GRANT ALL ON erp.* TO 'erp'@'%';
+SQL
+    mariadb -S "$RUN/mysql.sock" -u root erp <"$ROOT/db/erp.sql"
+    cat >"$RUN/odbc.ini" <<INI
+[ERPDB]
+Description=ERP database (MariaDB)
+Driver=$(dpkg -L odbc-mariadb | grep 'libmaodbc.so$')
+Server=127.0.0.1
+Port=$MYPORT
+Database=erp
+CharSet=utf8mb4
+INI
+    export ODBCINI="$RUN/odbc.ini"
 
     # SQLite file, and the SQLite file behind the SQL Server stand-in
     sqlite_file "$RUN/AlriLor.db" "$ROOT/db/sqlite.sql"
@@ -60,11 +92,20 @@ SQL
     nohup python3 "$ROOT/stubs/mssql_stub.py" --port $MSPORT --db "$RUN/mssql.db" >"$RUN/mssql.log" 2>&1 &
     echo $! >"$RUN/mssql.pid"
     wait_port $MSPORT
+
+    # Remote database stand-in (stubs/RemoteDatabase): .NET Remoting on loopback, ODBC behind it
+    stop_pid remote
+    dotnet build "$ROOT/stubs/RemoteDatabase/RemoteDatabase.csproj" -c Release -o "$RUN/remote" -nologo -v q >/dev/null
+    nohup mono "$RUN/remote/RENSANEX.Database.Management.exe" $REMOTEPORT >"$RUN/remote.log" 2>&1 &
+    echo $! >"$RUN/remote.pid"
+    wait_port $REMOTEPORT
     echo "services started ($RUN)"
 }
 
 stop() {
     stop_pid mssql
+    stop_pid remote
+    [ -S "$RUN/mysql.sock" ] && mariadb-admin -S "$RUN/mysql.sock" -u root shutdown >/dev/null 2>&1 || true
     [ -d "$RUN/pg" ] && pg "$PGBIN/pg_ctl" stop -D "$RUN/pg" -m fast >/dev/null 2>&1 || true
     echo "services stopped"
 }

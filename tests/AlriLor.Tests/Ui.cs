@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -83,7 +84,12 @@ namespace AlriLor.Tests
         /// <summary>A private field of a screen or control.</summary>
         public static T Field<T>(object target, string name)
         {
-            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+            for (Type type = target.GetType(); ; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null)
+                    return (T)field.GetValue(target);
+            }
         }
 
         /// <summary>Raises a control's event the way the user's action does (its protected On... method).</summary>
@@ -99,28 +105,58 @@ namespace AlriLor.Tests
             method.Invoke(control, new object[] { args });
         }
 
-        /// <summary>Runs an action that shows a message box, closes the box and returns its text.</summary>
-        public static string MessageBoxText(Action action)
+        /// <summary>
+        /// Runs an action that opens modal windows; each open window is handed to the handler, which
+        /// returns true once it has dealt with (and closed) it.
+        /// </summary>
+        public static void Modal(Action open, Func<Form, bool> handler)
         {
-            string text = null;
+            Exception error = null;
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form form in Application.OpenForms)
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
                 {
-                    FieldInfo field = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                    if (field == null)
-                        continue;
-                    text = (string)field.GetValue(form);
-                    timer.Stop();
-                    form.Close();
-                    return;
+                    try
+                    {
+                        if (error == null && handler(form))
+                            return;
+                    }
+                    catch (Exception ex)
+                    {
+                        error = ex;
+                    }
+                    // after a failed handler every modal window is closed, so the test cannot hang
+                    if (error != null)
+                        form.Close();
                 }
             };
             timer.Start();
-            action();
-            WaitFor(() => text != null, 5000);
-            timer.Stop();
+            try
+            {
+                open();
+            }
+            finally
+            {
+                timer.Stop();
+            }
+            if (error != null)
+                throw new Exception(error.Message, error);
+        }
+
+        /// <summary>Runs an action that shows one message box, answers it and returns its text.</summary>
+        public static string MessageBoxText(Action action, DialogResult answer = DialogResult.OK)
+        {
+            string text = null;
+            Modal(action, form =>
+            {
+                FieldInfo field = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                if (field == null || text != null)
+                    return false;
+                text = (string)field.GetValue(form);
+                form.DialogResult = answer;
+                return true;
+            });
             return text;
         }
 
