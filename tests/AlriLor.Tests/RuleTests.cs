@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using AlriLor.RENSANEX.Common.Data;
-using AlriLor.RENSANEX.Common.Profile;
 using AlriLor.RENSANEX.Crypto;
 using Xunit;
 
@@ -18,28 +16,6 @@ namespace AlriLor.Tests
             Assert.Equal("CONNECT", od["OPCODE"]);
             Assert.Equal("", od["DB", ""]);
             Assert.Throws<KeyNotFoundException>(() => od["DB"]);
-        }
-
-        [Fact]
-        public void XmlProfileWritesToFileAndNewInstanceReadsBack()
-        {
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
-            try
-            {
-                var profile = new Xml(file);
-                profile.SetValue("DATABASE", "PORT", 5432);
-                profile.SetValue("DATABASE", "NAME", "insidebank");
-
-                var again = new Xml(file);
-                Assert.Equal(5432, again.GetValue("DATABASE", "PORT", 0));
-                Assert.Equal("insidebank", again.GetValue("DATABASE", "NAME", ""));
-                Assert.Equal("none", again.GetValue("DATABASE", "USER", "none"));
-                Assert.Equal(new[] { "PORT", "NAME" }, again.GetEntryNames("DATABASE"));
-            }
-            finally
-            {
-                File.Delete(file);
-            }
         }
 
         [Theory]

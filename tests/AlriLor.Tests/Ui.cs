@@ -8,6 +8,8 @@ using AlriLor;
 using AlriLor.RENSANEX.Global;
 using AlriLor.Screen;
 
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace AlriLor.Tests
 {
     /// <summary>
