@@ -208,7 +208,8 @@ namespace AlriLor.RENSANEX.Service
         {
             string szPath = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
 
-            szPath = szPath.Substring(0, 3);
+            // The drive root, e.g. "C:\"; empty where the system has no Program Files folder.
+            szPath = szPath.Length < 3 ? szPath : szPath.Substring(0, 3);
 
             return szPath + "Program Files";
         }
@@ -216,7 +217,7 @@ namespace AlriLor.RENSANEX.Service
         private static string GetProgramFilesX86Folder()
         {
             string szPath = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
-            szPath = szPath.Substring(0, 3);
+            szPath = szPath.Length < 3 ? szPath : szPath.Substring(0, 3);
 
             return szPath + "Program Files (x86)";
         }
