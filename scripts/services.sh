@@ -14,7 +14,7 @@ pg() { runuser -u postgres -- "$@"; }
 
 sqlite_file() {
     rm -f "$1"
-    python3 -c "import sqlite3,sys; c=sqlite3.connect(sys.argv[1]); c.executescript(open(sys.argv[2]).read()); c.commit()" "$1" "$2"
+    python3 -c "import sqlite3,sys; c=sqlite3.connect(sys.argv[1]); [c.executescript(open(f).read()) for f in sys.argv[2:]]; c.commit()" "$@"
     chmod 666 "$1"
 }
 
@@ -85,7 +85,7 @@ INI
 
     # SQLite file, and the SQLite file behind the SQL Server stand-in
     sqlite_file "$RUN/AlriLor.db" "$ROOT/db/sqlite.sql"
-    sqlite_file "$RUN/mssql.db" "$ROOT/db/mssql.sql"
+    sqlite_file "$RUN/mssql.db" "$ROOT/db/insidebank.sql" "$ROOT/db/insidebank_data.sql"
 
     # SQL Server stand-in (stubs/mssql_stub.py): TDS on loopback
     stop_pid mssql

@@ -2,9 +2,10 @@
 """SQL Server stand-in for AlriLor (no SQL Server can be had on this machine).
 
 A small TDS 7.4 server on loopback for the program's SqlClient: it answers PRELOGIN (encryption not
-supported), LOGIN7 (LOGINACK, DONE), SQL batches and transaction requests, and runs the SQL on a
-SQLite file. Result columns are sent as NVARCHAR text; failures come back as ERROR tokens. The
-system procedure the program sends, sp_tables, is answered from the SQLite catalog.
+supported), LOGIN7 (LOGINACK, DONE), SQL batches, sp_executesql calls (parameterized commands) and
+transaction requests, and runs the SQL on a SQLite file. Result columns are sent as NVARCHAR text;
+failures come back as ERROR tokens. The system procedure the program sends, sp_tables, is answered
+from the SQLite catalog; ISNULL, LEFT and TRUNCATE TABLE get their SQL Server meaning.
 
     mssql_stub.py --port 51433 --db /tmp/alrilor/mssql.db
 """
@@ -19,6 +20,10 @@ DONE_MORE, DONE_ERROR, DONE_COUNT, DONE_ATTN = 0x01, 0x02, 0x10, 0x20
 PACKET_SIZE = 4096
 COLLATION = bytes([0x09, 0x04, 0xD0, 0x00, 0x34])
 SP_TABLES = re.compile(r"^\s*(exec(ute)?\s+)?sp_tables\b", re.I)
+# SQL Server spellings that SQLite reads otherwise: (pattern, SQLite form)
+DIALECT = [(re.compile(r"^\s*truncate\s+table\s+", re.I), "DELETE FROM "),
+           (re.compile(r"\bisnull\s*\(", re.I), "IFNULL("),
+           (re.compile(r"\bleft\s*\(", re.I), "SQLSERVER_LEFT(")]
 
 
 def b_varchar(text):
@@ -74,9 +79,59 @@ def split_statements(sql):
     return statements
 
 
+def read_param(data, pos):
+    """Reads one RPC parameter value (TYPE_INFO then the value); returns (value, next position)."""
+    kind = data[pos]
+    pos += 1
+    if kind in (0xE7, 0xA7, 0xEF, 0xAF, 0xA5):  # n/var/char and varbinary
+        size = struct.unpack("<H", data[pos:pos + 2])[0]
+        pos += 2 if kind == 0xA5 else 7
+        if size == 0xFFFF:  # (max): partially length-prefixed chunks
+            total = struct.unpack("<Q", data[pos:pos + 8])[0]
+            pos += 8
+            raw = bytearray()
+            while total != 0xFFFFFFFFFFFFFFFF:
+                chunk = struct.unpack("<I", data[pos:pos + 4])[0]
+                pos += 4
+                if chunk == 0:
+                    break
+                raw += data[pos:pos + chunk]
+                pos += chunk
+            value = None if total == 0xFFFFFFFFFFFFFFFF else bytes(raw)
+        else:
+            length = struct.unpack("<H", data[pos:pos + 2])[0]
+            pos += 2
+            value = None if length == 0xFFFF else data[pos:pos + length]
+            pos += 0 if value is None else length
+    elif kind == 0x63:  # ntext
+        pos += 4 + 5
+        length = struct.unpack("<I", data[pos:pos + 4])[0]
+        value, pos = data[pos + 4:pos + 4 + length], pos + 4 + length
+    else:  # int, bit, float, decimal, datetime: a byte length then the bytes
+        pos += 3 if kind in (0x6A, 0x6C) else 1
+        length = data[pos]
+        value, pos = (data[pos + 1:pos + 1 + length] if length else None), pos + 1 + length
+    if value is None:
+        return None, pos
+    if kind in (0xE7, 0xEF, 0x63):
+        return value.decode("utf-16-le"), pos
+    if kind in (0xA7, 0xAF):
+        return value.decode("latin-1"), pos
+    if kind in (0x26, 0x68):
+        return int.from_bytes(value, "little", signed=True), pos
+    if kind == 0x6D:
+        return struct.unpack("<d" if len(value) == 8 else "<f", value)[0], pos
+    if kind in (0x6A, 0x6C):
+        scale = data[pos - length - 2]
+        number = int.from_bytes(value[1:], "little") / 10 ** scale
+        return number if value[0] else -number, pos
+    return bytes(value), pos
+
+
 class TdsHandler(socketserver.BaseRequestHandler):
     def setup(self):
         self.db = sqlite3.connect(self.server.db_path, isolation_level=None)
+        self.db.create_function("SQLSERVER_LEFT", 2, lambda text, count: None if text is None else str(text)[:count])
         self.transaction = 0
 
     def finish(self):
@@ -120,6 +175,9 @@ class TdsHandler(socketserver.BaseRequestHandler):
                 elif kind == SQLBATCH:
                     headers = struct.unpack("<I", payload[:4])[0]
                     self.send(self.batch(payload[headers:].decode("utf-16-le")))
+                elif kind == RPC:
+                    headers = struct.unpack("<I", payload[:4])[0]
+                    self.send(self.rpc(payload[headers:]))
                 elif kind == TRANSMGR:
                     self.send(self.transaction_request(payload))
                 elif kind == ATTENTION:
@@ -156,7 +214,24 @@ class TdsHandler(socketserver.BaseRequestHandler):
             self.db.execute("COMMIT" if request == 7 else "ROLLBACK")
         return env_change(9 if request == 7 else 10, b"\x00", old) + done()
 
-    def batch(self, sql):
+    def rpc(self, data):
+        """sp_executesql: @stmt, @params, then the values, run with SQLite's @name parameters."""
+        name_length = struct.unpack("<H", data[:2])[0]
+        if name_length != 0xFFFF or struct.unpack("<H", data[2:4])[0] != 10:
+            return error("stand-in: only sp_executesql calls are supported") + done(DONE_ERROR)
+        pos, values = 6, []
+        while pos < len(data) and data[pos] not in (0x80, 0xFF):
+            length = data[pos]
+            name = data[pos + 1:pos + 1 + 2 * length].decode("utf-16-le")
+            value, pos = read_param(data, pos + 1 + 2 * length + 1)
+            values.append((name, value))
+        statement = values[0][1]
+        params = {name.lstrip("@"): value for name, value in values[2:]}
+        out = self.batch(statement, params)
+        # inside a procedure call the statements end with DONEINPROC, the call with RETURNSTATUS and DONEPROC
+        return out[:-13] + b"\xFF" + out[-12:] + b"\x79" + struct.pack("<i", 0) + b"\xFE" + struct.pack("<HHQ", 0, 0, 0)
+
+    def batch(self, sql, params=None):
         out = bytearray()
         if SP_TABLES.match(sql):
             rows = self.db.execute("SELECT NULL, 'dbo', name, 'TABLE', NULL FROM sqlite_master "
@@ -166,8 +241,10 @@ class TdsHandler(socketserver.BaseRequestHandler):
         statements = split_statements(sql)
         for index, statement in enumerate(statements):
             more = DONE_MORE if index < len(statements) - 1 else 0
+            for pattern, replacement in DIALECT:
+                statement = pattern.sub(replacement, statement)
             try:
-                cursor = self.db.execute(statement)
+                cursor = self.db.execute(statement, params or {})
                 if cursor.description:
                     rows = cursor.fetchall()
                     out += result_set([d[0] for d in cursor.description], rows) + done(DONE_COUNT | more, len(rows), 0xC1)

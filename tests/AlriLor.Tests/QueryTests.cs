@@ -205,14 +205,15 @@ namespace AlriLor.Tests
         {
             Ui.RunMain(() =>
             {
-                var glog = new[] { "LOG_DATE", "LOG_TIME", "LOG_LEVEL", "MESSAGE", "USER_IP" };
+                var sqliteGlog = new[] { "LOG_DATE", "LOG_TIME", "LOG_LEVEL", "MESSAGE", "USER_IP" };
+                var insideBankGlog = new[] { "LOG_SEQ", "LOG_DATE", "LOG_TIME", "LOG_TIME_MSEC", "LOG_LEVEL", "CONTRACT_ID", "BANK_USER_ID", "MESSAGE", "USER_IP" };
                 foreach (int db in new[] { 0, 1, 2 })
                 {
                     UseDb(db);
                     // the word ends at ';' and starts after the space, whatever its case
                     SetText("select * from glog;\nselect 1", 16);
-                    // only the InsideBank (PostgreSQL) GLOG has LOG_SEQ
-                    Assert.Equal(db == 2 ? new[] { "LOG_SEQ" }.Concat(glog) : glog, ColumnInfo(() => Key(Editor, Keys.F4)));
+                    // SQL Server and PostgreSQL hold the InsideBank GLOG, SQLite its own
+                    Assert.Equal(db == 1 ? sqliteGlog : insideBankGlog, ColumnInfo(() => Key(Editor, Keys.F4)));
                 }
             });
         }
