@@ -38,14 +38,12 @@ namespace AlriLor.Screen
 
         private void D2003_Load(object sender, EventArgs e)
         {
-            if (Options != null)
-                tbxText.Text = Options.Data[PARAM_STRING, string.Empty].ToString();
+            tbxText.Text = Options.Data[PARAM_STRING, string.Empty].ToString();
         }
 
         private void btn확인_Click(object sender, EventArgs e)
         {
-            if (Options != null)
-                Options.Data[PARAM_STRING] = tbxText.Text;
+            Options.Data[PARAM_STRING] = tbxText.Text;
             DialogResult = DialogResult.OK;
             Close();
         }

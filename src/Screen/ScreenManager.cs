@@ -57,9 +57,10 @@ namespace AlriLor.Screen
         {
             try
             {
-                // Short pause before closing, so a wait window whose thread has only just started
-                // has a chance to assign _waitScreen.
-                System.Threading.Thread.Sleep(50);
+                // Waits (5 s at most) until a wait window whose thread has only just started has
+                // assigned _waitScreen, so it is not left open.
+                for (int i = 0; i < 500 && _waitScreen == null && _waitScreenThread != null && _waitScreenThread.IsAlive; i++)
+                    System.Threading.Thread.Sleep(10);
                 // Take the form and clear the shared field first, so a second call finds null and
                 // does not close the same window twice.
                 ScreenWait waitScreen = _waitScreen;

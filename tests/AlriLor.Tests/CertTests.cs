@@ -7,6 +7,7 @@ using Org.BouncyCastle.Asn1;
 using Org.BouncyCastle.Asn1.X509;
 using Org.BouncyCastle.Crypto.Generators;
 using Org.BouncyCastle.Crypto;
+using Org.BouncyCastle.Crypto.Operators;
 using Org.BouncyCastle.Math;
 using Org.BouncyCastle.Security;
 using Org.BouncyCastle.X509;
@@ -55,12 +56,11 @@ namespace AlriLor.Tests
             gen.SetNotBefore(DateTime.UtcNow.AddDays(-30));
             gen.SetNotAfter(DateTime.UtcNow.AddDays(daysLeft));
             gen.SetPublicKey(Keys.Public);
-            gen.SetSignatureAlgorithm("SHA256WithRSA");
             if (policy != null)
                 gen.AddExtension(X509Extensions.CertificatePolicies, false, new DerSequence(new PolicyInformation(new DerObjectIdentifier(policy))));
             Directory.CreateDirectory(folder);
             string file = Path.Combine(folder, "SignCert.der");
-            File.WriteAllBytes(file, gen.Generate(Keys.Private).GetEncoded());
+            File.WriteAllBytes(file, gen.Generate(new Asn1SignatureFactory("SHA256WithRSA", Keys.Private)).GetEncoded());
             File.WriteAllBytes(Path.Combine(folder, "SignPri.key"), new byte[0]);
             return file;
         }

@@ -20,6 +20,7 @@ namespace AlriLor.Tests
         private static readonly BlockingCollection<Action> Queue = new BlockingCollection<Action>();
         private static Thread _thread;
         private static FMain _main;
+        private static volatile bool _stuck;
 
         public static FMain Main { get { return _main; } }
 
@@ -36,8 +37,15 @@ namespace AlriLor.Tests
             }
             Exception error = null;
             var done = new ManualResetEventSlim();
+            if (_stuck)
+                throw new InvalidOperationException("the UI thread is stuck in an earlier test");
             Queue.Add(() => { try { action(); } catch (Exception ex) { error = ex; } finally { done.Set(); } });
-            done.Wait();
+            // a window left waiting for the user would hang the run: fail instead
+            if (!done.Wait(TimeSpan.FromMinutes(2)))
+            {
+                _stuck = true;
+                throw new TimeoutException("the UI thread did not finish the test: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " " + f.Text)));
+            }
             if (error != null)
                 throw new Exception(error.Message, error);
         }

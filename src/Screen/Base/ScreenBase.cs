@@ -245,6 +245,10 @@ namespace AlriLor.Screen.Base
         {
             try
             {
+                // Waits (5 s at most) until a wait window whose thread has only just started has
+                // assigned _waitScreen, so it is not left open.
+                for (int i = 0; i < 500 && _waitScreen == null && _waitScreenThread != null && _waitScreenThread.IsAlive; i++)
+                    Thread.Sleep(10);
                 // The field is cleared before closing, so a second call finds nothing to close.
                 ScreenWait ws = _waitScreen;
                 _waitScreen = null;

@@ -23,12 +23,23 @@ namespace AlriLor.Screen.Base
             Text = "AlriLor";
         }
 
+        private volatile bool _bExit = false;
+
         /// <summary>
-        /// 대기 창을 닫는다.
+        /// 대기 창을 닫는다. 아직 표시되기 전이면 표시되자마자 닫는다.
         /// </summary>
         public void Exit()
         {
-            Close();
+            _bExit = true;
+            if (IsHandleCreated)
+                Close();
+        }
+
+        protected override void OnShown(System.EventArgs e)
+        {
+            base.OnShown(e);
+            if (_bExit)
+                Close();
         }
     }
 }
