@@ -177,7 +177,14 @@ namespace AlriLor.Tests
                 Action action;
                 if (Queue.TryTake(out action, 10))
                     action();
-                Application.DoEvents();
+                try
+                {
+                    Application.DoEvents();
+                }
+                catch (Exception ex)
+                {
+                    Console.Error.WriteLine(ex);
+                }
             }
         }
     }
