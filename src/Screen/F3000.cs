@@ -629,7 +629,6 @@ namespace AlriLor.Screen
             this.tabControl2.Size = new System.Drawing.Size(222, 608);
             this.tabControl2.TabIndex = 13;
             this.tabControl2.SelectedIndexChanged += new System.EventHandler(this.tabControl2_SelectedIndexChanged);
-            this.tabControl2.KeyDown += new System.Windows.Forms.KeyEventHandler(this.treePG_KeyDown);
             // 
             // tabPage1
             // 
@@ -721,6 +720,7 @@ namespace AlriLor.Screen
             this.treePG.TabIndex = 4;
             this.treePG.NodeMouseClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.treePG_ModeMouseClick);
             this.treePG.NodeMouseDoubleClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.treePG_NodeMouseDoubleClick);
+            this.treePG.KeyDown += new System.Windows.Forms.KeyEventHandler(this.treePG_KeyDown);
             // 
             // splitter1
             // 

@@ -280,6 +280,8 @@ namespace AlriLor.Screen {
                 // Row headers show 1-based numbers, so the first data row reads "1".
                 row.HeaderCell.Value = (row.Index + 1).ToString();
             }
+            // With no rows there is no header to fit, and Mono throws on the width it gets.
+            if (dataGridView1.Rows.Count == 0) return;
             dataGridView1.AutoResizeRowHeadersWidth(DataGridViewRowHeadersWidthSizeMode.AutoSizeToAllHeaders); ;
         }
 

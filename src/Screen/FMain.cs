@@ -94,6 +94,9 @@ namespace AlriLor.Screen
             ScreenResult result;
             if (GApplication.LoadScreen(nScreenCode, new ScreenOption(), out result) < 0)
                 return;
+            // Placed in the tab, it gets messages through the control tree; as an owned form of
+            // the main window too, each broadcast would reach it twice.
+            result.ScreenBase.Owner = null;
             tabPage.Controls.Add(result.ScreenBase);
             result.ScreenBase.Show();
         }

@@ -103,7 +103,7 @@ namespace AlriLor.Tests
                 {
                     var treePG = Ui.Field<TreeView>(Tool, "treePG");
                     Assert.Null(TableNode(treePG, "T_REBUILD"));
-                    Key(Ui.Field<TabControl>(Tool, "tabControl2"), Keys.F5);
+                    Key(treePG, Keys.F5);
                     Assert.NotNull(TableNode(treePG, "T_REBUILD"));
                 }
                 finally
@@ -135,6 +135,13 @@ namespace AlriLor.Tests
                 SetText("", 0);
                 Ui.Raise(Grid, "OnCellMouseDoubleClick", new DataGridViewCellMouseEventArgs(0, 0, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)));
                 Assert.Equal("a", Editor.Text);
+
+                // a result without rows is listed and shows an empty grid
+                SetText("select 1 as n where 1 = 0", 0);
+                Click("btn실행");
+                Assert.Single(tables.Items);
+                Assert.Empty(Grid.Rows);
+                Assert.Equal("0건", Ui.Field<ToolStripStatusLabel>(Query, "lb건수").Text);
             });
         }
 
@@ -173,6 +180,11 @@ namespace AlriLor.Tests
                 Click("btnSchLog");
                 Assert.Equal(new[] { "today" }, Grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["message"].Value.ToString()));
                 Assert.Contains("LOG_DATE = '" + today + "'", Editor.Text);
+
+                date.Text = "20250101";
+                Click("btnSchLog");
+                Assert.Empty(Grid.Rows);
+                Assert.Equal("0건", Ui.Field<ToolStripStatusLabel>(Query, "lb건수").Text);
             });
         }
 

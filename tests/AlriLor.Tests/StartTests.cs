@@ -19,8 +19,9 @@ namespace AlriLor.Tests
                 Assert.True(GContainer.M_DB_SQL.SQLConnectionState);
                 Assert.Contains(GApplication.MDIControl.TabPages.Cast<TabPage>(), p => p.Controls[0] is F3000);
                 Assert.IsType<F3001>(GApplication.QueryMDIControl.TabPages[0].Controls[0]);
-                Assert.Contains(Application.OpenForms.Cast<Form>(), f => f is G9001);
-                Assert.Contains(Application.OpenForms.Cast<Form>(), f => f is G9002);
+                // each side tree holds its one database node at the root
+                foreach (Form side in new Form[] { Application.OpenForms.OfType<G9001>().Single(), Application.OpenForms.OfType<G9002>().Single() })
+                    Assert.Single(Ui.Field<TreeView>(side, "treeDB").Nodes);
             });
         }
 
