@@ -51,7 +51,7 @@ DROP ROLE IF EXISTS alrilor;
 CREATE ROLE alrilor LOGIN PASSWORD 'alrilor';
 CREATE DATABASE insidebank OWNER alrilor;
 SQL
-    for f in insidebank.sql insidebank_data.sql; do
+    for f in insidebank.sql insidebank_pg.sql insidebank_data.sql; do
         PGPASSWORD=alrilor psql -q -h 127.0.0.1 -p $PGPORT -U alrilor -d insidebank -v ON_ERROR_STOP=1 -f "$ROOT/db/$f" >/dev/null
     done
 

@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.Common;
 using AlriLor.RENSANEX.Database;
 using Xunit;
 using static AlriLor.Tests.Db;
@@ -11,42 +12,84 @@ namespace AlriLor.Tests
     [Collection("UI")]
     public class EngineTests
     {
-        private static void ReadsAndWrites(DatabaseManager dbm, string table)
+        private static string[] Names(DatabaseManager dbm, string table)
+        {
+            return Column(Query(dbm, "SELECT NAME FROM " + table + " ORDER BY NAME"), Query(dbm, "SELECT NAME FROM " + table).Columns[0].ColumnName);
+        }
+
+        /// <summary>
+        /// Every reader and writer form, the parameter form with the engine's own marks, and a permanent
+        /// connection's transactions, which every form joins and another connection sees ended.
+        /// </summary>
+        private static void ReadsAndWrites(DatabaseManager dbm, string table, string amt = "@amt", string name = "@name")
         {
             Exec(dbm, "DELETE FROM " + table);
             int rows;
             Assert.Equal(0, dbm.ExecuteNonQuery("INSERT INTO " + table + " (NAME) VALUES ('하나')", out rows));
             Assert.Equal(1, rows);
             Assert.Equal(0, dbm.ExecuteNonQuery(new ArrayList { "INSERT INTO " + table + " (NAME) VALUES ('둘')" }));
-            Assert.Equal(new[] { "둘", "하나" }, Column(Query(dbm, "SELECT NAME FROM " + table + " ORDER BY NAME"), Query(dbm, "SELECT NAME FROM " + table).Columns[0].ColumnName));
+            Assert.Equal(new[] { "둘", "하나" }, Names(dbm, table));
+            var param = new Dictionary<string, object> { { "@amt", 7 }, { "@name", "하나" } };
+            Assert.True(dbm.ExecuteNonQuery("UPDATE " + table + " SET AMT = " + amt + " WHERE NAME = " + name, param, out rows) == 0, dbm.LastErrorMessage);
+            Assert.Equal(1, rows);
+            Assert.Equal(new[] { "7" }, Column(Query(dbm, "SELECT AMT FROM " + table + " WHERE NAME = '하나'"), Query(dbm, "SELECT AMT FROM " + table).Columns[0].ColumnName));
+
+            // without a permanent connection the reader stays readable; closing it closes the connection
+            bool closed = false;
+            AlriLor.RENSANEX.Database.StateChangeEventHandler onClose = (s, e) => closed |= e.CurrentState == ConnectionState.Closed;
+            dbm.OnStateChange += onClose;
+            DbDataReader reader;
+            Assert.Equal(0, dbm.ExecuteReader("SELECT NAME FROM " + table + " WHERE NAME = '하나'", out reader));
+            Assert.False(closed);
+            Assert.True(reader.Read());
+            Assert.Equal("하나", reader.GetString(0));
+            reader.Close();
+            Assert.True(closed);
+            dbm.OnStateChange -= onClose;
+
+            var other = Manager(dbm.DbType, dbm.ConnectionString);
+            dbm.UsePermanentConnection = true;
+            Assert.True(dbm.Connect() == 0, dbm.LastErrorMessage);
+            dbm.BeginTransaction();
+            Exec(dbm, "INSERT INTO " + table + " (NAME) VALUES ('셋')");
+            Assert.True(dbm.ExecuteNonQuery("INSERT INTO " + table + " (NAME) VALUES ('넷')", out rows) == 0, dbm.LastErrorMessage);
+            Assert.Equal(0, dbm.ExecuteNonQuery(new ArrayList { "INSERT INTO " + table + " (NAME) VALUES ('다섯')" }));
+            Assert.Equal(0, dbm.ExecuteNonQuery("UPDATE " + table + " SET AMT = " + amt + " WHERE NAME = " + name, param, out rows));
+            Assert.Equal(5, Names(dbm, table).Length);
+            Assert.True(dbm.ExecuteReader("SELECT NAME FROM " + table, out reader) == 0, dbm.LastErrorMessage);
+            reader.Close();
+            Assert.Equal(2, Names(other, table).Length);
+            dbm.Rollback();
+            Assert.Equal(new[] { "둘", "하나" }, Names(other, table));
+
+            dbm.BeginTransaction();
+            Exec(dbm, "DELETE FROM " + table + " WHERE NAME = '둘'");
+            dbm.Commit();
+            Assert.Equal(new[] { "하나" }, Names(other, table));
+            dbm.BeginTransaction();
+            Exec(dbm, "DELETE FROM " + table);
+            dbm.EndTransaction();
+            Assert.Equal(new[] { "하나" }, Names(other, table));
+            dbm.Close();
         }
 
         [Fact]
-        public void PostgreSqlReadsWritesAndRollsBackAPermanentTransaction()
+        public void PostgreSqlReadsWritesAndKeepsItsConnectionState()
         {
             var dbm = Pg();
-            Exec(dbm, "DROP TABLE IF EXISTS T_ENGINE", "CREATE TABLE T_ENGINE (NAME VARCHAR(20))");
+            Exec(dbm, "DROP TABLE IF EXISTS T_ENGINE", "CREATE TABLE T_ENGINE (NAME VARCHAR(20), AMT INT)");
             ReadsAndWrites(dbm, "T_ENGINE");
-
-            dbm.UsePermanentConnection = true;
+            Assert.False(dbm.PGConnectionState);
             Assert.Equal(0, dbm.Connect());
             Assert.True(dbm.PGConnectionState);
-            dbm.BeginTransaction();
-            Exec(dbm, "INSERT INTO T_ENGINE VALUES ('셋')");
-            dbm.Rollback();
-            dbm.BeginTransaction();
-            Exec(dbm, "DELETE FROM T_ENGINE WHERE NAME = '둘'");
-            dbm.Commit();
-            Assert.Equal(new[] { "하나" }, Column(Query(dbm, "SELECT NAME FROM T_ENGINE"), "name"));
             dbm.Close();
-            Assert.False(dbm.PGConnectionState);
         }
 
         [Fact]
         public void SqliteReadsWritesAndAnswersChangePassword()
         {
             var dbm = Sqlite();
-            Exec(dbm, "DROP TABLE IF EXISTS T_ENGINE", "CREATE TABLE T_ENGINE (NAME TEXT)");
+            Exec(dbm, "DROP TABLE IF EXISTS T_ENGINE", "CREATE TABLE T_ENGINE (NAME TEXT, AMT INT)");
             ReadsAndWrites(dbm, "T_ENGINE");
             Assert.False(dbm.ChangePassword("new"));
             Assert.StartsWith("데이터베이스 비밀번호 변경 중 오류가 발생했습니다.", dbm.LastErrorMessage);
@@ -57,16 +100,11 @@ namespace AlriLor.Tests
         }
 
         [Fact]
-        public void SqlServerReadsWritesWithAndWithoutParameters()
+        public void SqlServerReadsAndWrites()
         {
             var dbm = Ms();
             Exec(dbm, "DROP TABLE IF EXISTS T_ENGINE", "CREATE TABLE T_ENGINE (NAME VARCHAR(20), AMT INT)");
             ReadsAndWrites(dbm, "T_ENGINE");
-            int rows;
-            Assert.Equal(0, dbm.ExecuteNonQuery("UPDATE T_ENGINE SET AMT = @amt WHERE NAME = @name",
-                new Dictionary<string, object> { { "@amt", 7 }, { "@name", "하나" } }, out rows));
-            Assert.Equal(1, rows);
-            Assert.Equal(new[] { "7" }, Column(Query(dbm, "SELECT AMT FROM T_ENGINE WHERE NAME = '하나'"), "AMT"));
         }
 
         [Fact]
@@ -74,12 +112,12 @@ namespace AlriLor.Tests
         {
             var mysql = Manager(DatabaseManager.DatabaseType.MYSQL, "Server=127.0.0.1;Port=53306;Database=erp;Uid=erp;Pwd=erp1234;SslMode=Disabled");
             Assert.True(mysql.Connect() == 0, mysql.LastErrorMessage);
-            Exec(mysql, "DROP TABLE IF EXISTS T_ENGINE", "CREATE TABLE T_ENGINE (NAME VARCHAR(20))");
+            Exec(mysql, "DROP TABLE IF EXISTS T_ENGINE", "CREATE TABLE T_ENGINE (NAME VARCHAR(20), AMT INT)");
             ReadsAndWrites(mysql, "T_ENGINE");
 
             var odbc = Manager(DatabaseManager.DatabaseType.ODBC, "DSN=ERPDB;UID=erp;PWD=erp1234");
-            ReadsAndWrites(odbc, "T_ENGINE");
             Assert.Equal(new[] { "5" }, Column(Query(odbc, "SELECT COUNT(*) AS CNT FROM ERP_ACCT_TR"), "CNT"));
+            ReadsAndWrites(odbc, "T_ENGINE", "?", "?");
         }
 
         [Fact]
@@ -111,6 +149,20 @@ namespace AlriLor.Tests
             Assert.Equal(-1, Manager(DatabaseManager.DatabaseType.SAP, "x").Connect());
             Assert.False(bad.TestConnection());
             Assert.True(Pg().TestConnection());
+        }
+
+        [Fact]
+        public void ServerModeSharesOneErrorMessage()
+        {
+            DatabaseManager.ServerLastErrorMessage = null;
+            var server = new DatabaseManager { ServerMode = true };
+            Assert.Null(server.LastErrorMessage);
+            server.LastErrorMessage = "first";
+            Assert.Equal("first", new DatabaseManager { ServerMode = true }.LastErrorMessage);
+            // a failure of any instance is the message every server-mode instance reads
+            DataSet ds;
+            Manager(DatabaseManager.DatabaseType.POSTGRE, "Host=127.0.0.1;Port=1;Database=x;Username=x;Password=x").ExecuteReader("SELECT 1", out ds);
+            Assert.Equal("데이터베이스에 연결할 수 없습니다.", server.LastErrorMessage);
         }
 
         [Fact]

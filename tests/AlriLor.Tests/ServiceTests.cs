@@ -3,6 +3,7 @@ using System.Data;
 using System.Linq;
 using AlriLor.RENSANEX.Crypto;
 using AlriLor.RENSANEX.Database;
+using AlriLor.RENSANEX.Global;
 using Xunit;
 using static AlriLor.Tests.Db;
 
@@ -84,16 +85,23 @@ namespace AlriLor.Tests
         }
 
         [Fact]
-        public void AllAccountTransactionsRunOnSqlServer()
+        public void AllAccountTransactionsInDateOrderThroughGDBService()
         {
-            // written in SQL Server's dialect (ISNULL): runs on the SQL Server stand-in
-            var ms = Ms();
-            Seed(ms);
-            DataTable rows = Service(ms, "전계좌거래내역조회", "start_date", "20261201", "end_date", "20261205");
-            Assert.Equal(new[] { "GACCT_TR_DD", "GACCT_TR_DD", "GACCT_TR_FCD" }, Column(rows, "table_nm"));
-            Assert.Equal(new[] { "급여", "카드", "" }, Column(rows, "jukyo"));
-            Assert.Equal(new[] { "150000", "0", "100" }, Column(rows, "입금").Select(v => decimal.Parse(v).ToString("0")));
-            Assert.Equal(new[] { "0", "150000", "0" }, Column(rows, "지급").Select(v => decimal.Parse(v).ToString("0")));
+            // written in SQL Server's dialect (ISNULL): the InsideBank database on PostgreSQL runs it as it is
+            Seed(_pg);
+            Ui.RunMain(() =>
+            {
+                DataSet ds;
+                Assert.True(GDBService.Execute("전계좌거래내역조회", Params("start_date", "20261201", "end_date", "20261205"), out ds) == 0, GDBService.LastErrorMessage);
+                DataTable rows = ds.Tables[0];
+                Assert.Equal(new[] { "GACCT_TR_DD", "GACCT_TR_DD", "GACCT_TR_FCD" }, Column(rows, "table_nm"));
+                Assert.Equal(new[] { "급여", "카드", "" }, Column(rows, "jukyo"));
+                Assert.Equal(new[] { "150000", "0", "100" }, Column(rows, "입금").Select(v => decimal.Parse(v).ToString("0")));
+                Assert.Equal(new[] { "0", "150000", "0" }, Column(rows, "지급").Select(v => decimal.Parse(v).ToString("0")));
+
+                Assert.Equal(0, GDBService.Execute("전계좌거래내역조회", Params("acct_seq", "1"), out ds));
+                Assert.Equal(new[] { "20261201", "20261201", "20261210" }, Column(ds.Tables[0], "tr_date"));
+            });
         }
 
         [Fact]
@@ -211,19 +219,6 @@ namespace AlriLor.Tests
 
             Assert.Equal(new[] { "설정" }, Column(Service(_pg, "설정변경로그조회", "start_date", "20261201", "end_date", "20261202"), "message"));
             Assert.Equal(new[] { "변경" }, Column(Service(_pg, "상세정보조회", "contract_id", "1001", "log_time", "090000", "start_date", "20261203", "end_date", "20261203"), "message"));
-        }
-
-        [Fact]
-        public void SqlServerInformationNeedsARealSqlServer()
-        {
-            // @@version, dbcc, sp_helpdb and sysindexes are SQL Server's own: the stand-in reports them as errors
-            var ms = Ms();
-            DataSet ds;
-            foreach (string name in new[] { "MSSQL버전조회", "DATABASE별사이즈조회", "DZICUBE정보조회", "DZICUBE테이블사이즈정보조회" })
-            {
-                Assert.Equal(-4, ms.Service.Execute(name, Params(), out ds));
-                Assert.StartsWith("[" + name + "]", ms.Service.LastErrorMessage);
-            }
         }
 
         [Fact]

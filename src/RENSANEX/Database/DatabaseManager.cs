@@ -160,12 +160,11 @@ namespace AlriLor.RENSANEX.Database
         {
             get
             {
-                // In ServerMode every instance shares the one static message. The lock takes the
-                // string value itself as its monitor, and assigning a new value replaces that
-                // object.
+                // In ServerMode every instance shares the one static message, guarded by one
+                // fixed lock object.
                 if (ServerMode)
                 {
-                    lock (ServerLastErrorMessage)
+                    lock (_lockServerLastErrorMessage)
                     {
                         return ServerLastErrorMessage;
                     }
@@ -179,7 +178,7 @@ namespace AlriLor.RENSANEX.Database
             {
                 if (ServerMode)
                 {
-                    lock (ServerLastErrorMessage)
+                    lock (_lockServerLastErrorMessage)
                     {
                         ServerLastErrorMessage = value;
                     }
@@ -198,6 +197,8 @@ namespace AlriLor.RENSANEX.Database
             get;
             set;
         }
+
+        private static readonly object _lockServerLastErrorMessage = new object();
 
         private static bool Is64BitOS
         {
@@ -515,6 +516,7 @@ namespace AlriLor.RENSANEX.Database
         public int ExecuteReader(string szQuery, out DbDataReader dbReader)
         {
             DbCommand dbCommand = null;
+            DbDataReader reader = null;
             try
             {
                 // Monitor.Enter sits inside the try, so the finally's Monitor.Exit runs even when
@@ -539,9 +541,11 @@ namespace AlriLor.RENSANEX.Database
                 dbCommand.CommandTimeout = DbCommandTimeout;
                 dbCommand.CommandText = szQuery;
 
-                // Within a _dbTransaction, commands here do not join it; some providers reject
-                // commands without the transaction that is pending on the connection.
-                dbReader = dbCommand.ExecuteReader();
+                // Within a _dbTransaction, the command joins it; some providers reject commands
+                // without the transaction that is pending on the connection.
+                dbCommand.Transaction = _dbTransaction;
+                // Without a permanent connection, closing the reader closes its connection.
+                reader = dbReader = dbCommand.ExecuteReader(UsePermanentConnection ? CommandBehavior.Default : CommandBehavior.CloseConnection);
                 return 0;
             }
             catch (Exception exc)
@@ -555,11 +559,10 @@ namespace AlriLor.RENSANEX.Database
             {
                 try
                 {
-                    if (dbCommand != null) dbCommand.Dispose();
-                    // Without a permanent connection, the finally closes the connection that the
-                    // returned reader needs, and the command has already been disposed, so the
-                    // reader can no longer be read.
-                    if (!UsePermanentConnection) Close();
+                    // A returned reader keeps its command and connection until the caller closes
+                    // the reader.
+                    if (dbCommand != null && reader == null) dbCommand.Dispose();
+                    if (!UsePermanentConnection && reader == null) Close();
                 }
                 catch (Exception e)
                 {
@@ -596,6 +599,7 @@ namespace AlriLor.RENSANEX.Database
                 }
 
                 dbCommand = _DbCon.CreateCommand();
+                dbCommand.Transaction = _dbTransaction;
                 dbCommand.CommandTimeout = DbCommandTimeout;
                 dbCommand.CommandText = szQuery;
 
@@ -737,8 +741,9 @@ namespace AlriLor.RENSANEX.Database
                 }
 
                 dbCommand = _DbCon.CreateCommand();
-                // When a caller's _dbTransaction is open, the command is not enlisted in it, and
-                // the outer transaction decides the result.
+                // When a caller's _dbTransaction is open, the command is enlisted in it, and the
+                // outer transaction decides the result.
+                dbCommand.Transaction = _dbTransaction;
                 if (_dbTransaction == null)
                 {
                     if (UseTransaction) dbCommand.Transaction = _DbCon.BeginTransaction();
@@ -808,6 +813,7 @@ namespace AlriLor.RENSANEX.Database
                 }
 
                 dbCommand = _DbCon.CreateCommand();
+                dbCommand.Transaction = _dbTransaction;
                 if (_dbTransaction == null)
                 {
                     if (UseTransaction) dbCommand.Transaction = _DbCon.BeginTransaction();
@@ -891,6 +897,7 @@ namespace AlriLor.RENSANEX.Database
                 }
 
                 dbCommand = _DbCon.CreateCommand();
+                dbCommand.Transaction = _dbTransaction;
                 if (_dbTransaction == null)
                 {
                     if (UseTransaction) dbCommand.Transaction = _DbCon.BeginTransaction();
@@ -983,6 +990,7 @@ namespace AlriLor.RENSANEX.Database
                 }
 
                 dbCommand = _DbCon.CreateCommand();
+                dbCommand.Transaction = _dbTransaction;
                 if (_dbTransaction == null)
                 {
                     // This overload always opens a local transaction when none is active; it has
@@ -991,7 +999,12 @@ namespace AlriLor.RENSANEX.Database
                 }
 
                 foreach (KeyValuePair<string, object> keyVal in dicParam)
-                    dbCommand.Parameters.Add(new SqlParameter(keyVal.Key, keyVal.Value));
+                {
+                    DbParameter dbParameter = dbCommand.CreateParameter();
+                    dbParameter.ParameterName = keyVal.Key;
+                    dbParameter.Value = keyVal.Value;
+                    dbCommand.Parameters.Add(dbParameter);
+                }
 
                 dbCommand.CommandTimeout = DbCommandTimeout;
                 dbCommand.CommandText = szQuery;
