@@ -566,6 +566,9 @@ namespace AlriLor.Screen
 
             public override void FirstWordSearch(Control control, string s단어, SEARCH_MODE searchMode, out int totalCnt)
             {
+                // The highlighting of the previous search is cleared before its match list is
+                // replaced, so none of it stays on the tree.
+                InitControl();
                 this.control = control;
                 TreeView treeView = control as TreeView;
                 // A tree whose Tag is null is treated as unsearchable and reported as -1, even if
@@ -575,10 +578,6 @@ namespace AlriLor.Screen
                     totalCnt = -1;
                     return;
                 }
-                // Each new search replaces the previous match list, so highlighting from an
-                // earlier search on the same tree is cleared only by the repaint that
-                // SetBackColorSearchWord does, which runs only when this search finds at least one
-                // node.
                 _lastInfo = new SearchInfo(treeView, s단어, searchMode);
                 foreach (TreeNode child in treeView.Nodes)
                 {
@@ -784,6 +783,7 @@ namespace AlriLor.Screen
             }
             public override void FirstWordSearch(Control control, string s단어, SEARCH_MODE searchMode, out int totalCnt)
             {
+                InitControl();
                 this.control = control;
                 RichTextBox textBox = control as RichTextBox;
                 // Empty text is reported as -1, not 0, so the caller shows no "no results"

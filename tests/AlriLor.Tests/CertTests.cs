@@ -47,7 +47,7 @@ namespace AlriLor.Tests
         }
 
         /// <summary>Writes a SignCert.der (and an empty SignPri.key) into folder and returns the certificate path.</summary>
-        private static string WriteCert(string folder, string policy, long serial, string issuer = "yessign", int daysLeft = 300)
+        private static string WriteCert(string folder, string policy, long serial, string issuer = "yessign", double daysLeft = 300)
         {
             var gen = new X509V3CertificateGenerator();
             gen.SetSerialNumber(BigInteger.ValueOf(serial));
@@ -65,7 +65,7 @@ namespace AlriLor.Tests
             return file;
         }
 
-        private CertInfo Read(string policy, CertType type, int daysLeft = 300)
+        private CertInfo Read(string policy, CertType type, double daysLeft = 300)
         {
             string file = WriteCert(Path.Combine(_dir, Guid.NewGuid().ToString("N")), policy, 1234, "yessign", daysLeft);
             return CertManager.GetCertInfo(file, Path.ChangeExtension(file, ".key"), type);
@@ -88,6 +88,8 @@ namespace AlriLor.Tests
         public void ExpiredUnknownPolicyWrongTypeAndNoExtensionsAreDropped()
         {
             Assert.Null(Read(CorporatePolicy, CertType.Corporation, -1));
+            // expired a minute ago: on its expiry date a certificate counts as expired
+            Assert.Null(Read(CorporatePolicy, CertType.Corporation, -1 / 1440.0));
             Assert.Null(Read("1.2.3.4", CertType.All));
             Assert.Null(Read(null, CertType.All));
             Assert.Null(Read(PersonalPolicy, CertType.Corporation));

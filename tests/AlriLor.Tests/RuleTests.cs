@@ -1,7 +1,7 @@
-using System;
 using System.Collections.Generic;
 using AlriLor.RENSANEX.Common.Data;
 using AlriLor.RENSANEX.Crypto;
+using AlriLor.RENSANEX.Global;
 using Xunit;
 
 namespace AlriLor.Tests
@@ -18,17 +18,25 @@ namespace AlriLor.Tests
             Assert.Throws<KeyNotFoundException>(() => od["DB"]);
         }
 
-        [Theory]
-        [InlineData("12345678")]
-        [InlineData("비밀번호1")]
-        public void BlowfishRoundTripKeepsTextWhateverItsLength(string plain)
+        [Fact]
+        public void GCryptoIsBlowfishEcbWithItsPaddingRule()
         {
-            var bf = new BlowfishX();
-            bf.SetKey(Convert.ToBase64String(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16 }));
-            string enc = bf.EncryptString(plain);
-            Assert.NotEqual(plain, enc);
-            Assert.Equal(0, Convert.FromBase64String(enc).Length % 8);
-            Assert.Equal(plain, bf.DecryptString(enc));
+            BlowfishX keyed = GCrypto.M_CRYPTO;
+            try
+            {
+                // keyed as Program keys it, from a Base64 key ("AlriLorTestKey16")
+                GCrypto.Initialize("QWxyaUxvclRlc3RLZXkxNg==");
+                // expected values from: openssl enc -bf-ecb -nopad -K 416c72694c6f72546573744b65793136
+                // on "12345678" (a whole block, no padding) and on "abcde" padded with three bytes 0x05 (its length % 8)
+                Assert.Equal("yWuWbZWIpFk=", GCrypto.EncryptString("12345678"));
+                Assert.Equal("YZdP1GA8Ef8=", GCrypto.EncryptString("abcde"));
+                Assert.Equal("12345678", GCrypto.DecryptString("yWuWbZWIpFk="));
+                Assert.Equal("abcde", GCrypto.DecryptString("YZdP1GA8Ef8="));
+            }
+            finally
+            {
+                GCrypto.M_CRYPTO = keyed;
+            }
         }
     }
 }

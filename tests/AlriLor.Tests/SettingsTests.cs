@@ -60,6 +60,8 @@ namespace AlriLor.Tests
             Assert.Equal("5432", InsConfigure.DbServerPort);
             Assert.Equal(180, InsConfigure.DbCommandTimeout);
             Assert.False(InsConfigure.IsAppModeTest);
+            // an absent password entry is an empty password
+            Assert.Equal("", InsConfigure.DbUserPassword);
 
             InsConfigure.DbCatalog = "ibdb";
             InsConfigure.DbUserPassword = "secret!";

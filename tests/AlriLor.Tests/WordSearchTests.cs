@@ -82,6 +82,11 @@ namespace AlriLor.Tests
                 Assert.Equal("검색이 완료되었습니다.", Find(dialog, "account", "btn이전"));
                 Assert.Equal("2/2", Count(dialog));
 
+                // a search without hits first clears the earlier highlighting
+                Assert.Equal("검색결과가 없습니다.", Find(dialog, "ACCOUNT"));
+                Assert.Equal(new[] { Color.Transparent, Color.Transparent, Color.Transparent }, Colors(tree));
+                Find(dialog, "amount");
+
                 // closing clears the highlighting
                 dialog.Close();
                 Assert.Equal(new[] { Color.Transparent, Color.Transparent, Color.Transparent }, Colors(tree));
@@ -109,6 +114,12 @@ namespace AlriLor.Tests
                 text.Text = "amount only once";
                 Assert.Equal("1건의 검색결과가 있습니다.", Find(dialog, "amount"));
                 Assert.Equal("1/1", Count(dialog));
+
+                // a search without hits, then closing, leaves no highlighting
+                Assert.Equal("검색결과가 없습니다.", Find(dialog, "AMOUNT"));
+                dialog.Close();
+                text.Select(0, 6);
+                Assert.Equal(Color.Transparent, text.SelectionBackColor);
             });
         }
 

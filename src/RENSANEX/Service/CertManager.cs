@@ -290,9 +290,9 @@ namespace AlriLor.RENSANEX.Service
 
                 TimeSpan toDate = dt.Subtract(DateTime.Now);
 
-                // Compares whole days against the current time. On the expiry date itself the
-                // result is negative, so the certificate counts as expired and is dropped.
-                if (toDate.Days < 0)
+                // Compares the start of the expiry date with the current time. On the expiry date
+                // itself the result is negative, so the certificate counts as expired and is dropped.
+                if (toDate.TotalDays < 0)
                 {
                     // 만료된 인증서는 사용하지 않음
                     return null;

@@ -490,10 +490,9 @@ namespace DRADEREX.Common.Application
         {
             get
             {
-                // The stored value is always passed through decryption, including the default.
-                // That default must therefore be in the encrypted form GCrypto.DecryptString
-                // accepts.
-                return GCrypto.DecryptString(_profile.GetValue(_SectionDatabase, "DbUserPassword", "<DB_PASSWORD>"));
+                // The stored value is always passed through decryption; a missing key gives an
+                // empty string, which decrypts to an empty password.
+                return GCrypto.DecryptString(_profile.GetValue(_SectionDatabase, "DbUserPassword", string.Empty));
             }
             set
             {
