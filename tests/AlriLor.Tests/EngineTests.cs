@@ -70,6 +70,14 @@ namespace AlriLor.Tests
             Exec(dbm, "DELETE FROM " + table);
             dbm.EndTransaction();
             Assert.Equal(new[] { "하나" }, Names(other, table));
+
+            // a transaction ends with its connection: the next connection works without it
+            dbm.BeginTransaction();
+            dbm.Close();
+            Assert.Equal(0, dbm.Connect());
+            Exec(dbm, "DELETE FROM " + table);
+            dbm.Commit();
+            Assert.Empty(Names(other, table));
             dbm.Close();
         }
 

@@ -258,6 +258,10 @@ namespace AlriLor.Tests
 
                 Key(Editor, Keys.Enter);
                 Assert.Equal("select * from GLOG", Editor.Text);
+                // the Enter that took the choice is not typed after it
+                var enter = new KeyPressEventArgs('\r');
+                Ui.Raise(Editor, "OnKeyPress", enter);
+                Assert.True(enter.Handled);
 
                 SetText("select * from gl", 16);
                 Key(Editor, Keys.Control | Keys.Space);

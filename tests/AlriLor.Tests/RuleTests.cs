@@ -1,5 +1,9 @@
+using System.Collections;
 using System.Collections.Generic;
+using System.Data;
+using System.Linq;
 using AlriLor.RENSANEX.Common.Data;
+using AlriLor.RENSANEX.Common.Utility;
 using AlriLor.RENSANEX.Crypto;
 using AlriLor.RENSANEX.Global;
 using Xunit;
@@ -16,6 +20,30 @@ namespace AlriLor.Tests
             Assert.Equal("CONNECT", od["OPCODE"]);
             Assert.Equal("", od["DB", ""]);
             Assert.Throws<KeyNotFoundException>(() => od["DB"]);
+        }
+
+        [Fact]
+        public void DataHelperFiltersMatchNullsAndValuesWithApostrophes()
+        {
+            var dt = new DataTable();
+            dt.Columns.Add("NAME", typeof(string));
+            dt.Columns.Add("GRP", typeof(int));
+            dt.Columns.Add("AMT", typeof(int));
+            dt.Rows.Add("O'Brien", 1, 10);
+            dt.Rows.Add("O'Brien", null, 20);
+            dt.Rows.Add(null, null, 5);
+
+            var counts = DataHelper.DataTable_SelectDistinctCount(dt, "NAME", "@COUNT");
+            Assert.Equal(new[] { "|1", "O'Brien|2" }, counts.Rows.Cast<DataRow>().Select(r => r["NAME"] + "|" + r["@COUNT"]));
+
+            // O'Brien repeats: in table order its first AMT is 10, sorted by AMT DESC it is 20
+            Assert.False(DataHelper.DataTable_IsAscending(dt, "NAME", "AMT DESC", new ArrayList { "AMT" }));
+            Assert.True(DataHelper.DataTable_IsAscending(dt, "NAME", "AMT", new ArrayList { "AMT" }));
+
+            var sums = DataHelper.DataTableGroupBySum(dt, new[] { "GRP" }, new[] { "AMT" });
+            Assert.Equal(new[] { "1|10", "|25" }, sums.Rows.Cast<DataRow>().Select(r => r["GRP"] + "|" + r["AMT"]));
+            sums = DataHelper.DataTableGroupBySum(dt, new[] { "NAME" }, new[] { "AMT" });
+            Assert.Equal(new[] { "O'Brien|30", "|5" }, sums.Rows.Cast<DataRow>().Select(r => r["NAME"] + "|" + r["AMT"]));
         }
 
         [Fact]

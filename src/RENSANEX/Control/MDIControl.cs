@@ -97,9 +97,13 @@ namespace AlriLor.RENSANEX.Control
             }
         }
 
+        private ContextMenuStrip _contextMenuStrip = null;
+
         private ContextMenuStrip GetContextMenuStrip()
         {
-            ContextMenuStrip myContextMenuStrip = new ContextMenuStrip();
+            // One menu per control, so hiding it hides the one that is shown.
+            if (_contextMenuStrip != null) return _contextMenuStrip;
+            ContextMenuStrip myContextMenuStrip = _contextMenuStrip = new ContextMenuStrip();
             ToolStripMenuItem singleItem = new ToolStripMenuItem("닫기");
             ToolStripMenuItem allItem    = new ToolStripMenuItem("모두 닫기");
             ToolStripMenuItem exceptItem = new ToolStripMenuItem("이 창을 제외하고 모두 닫기");
@@ -171,7 +175,8 @@ namespace AlriLor.RENSANEX.Control
                 {
                     sbNextRect = this.GetTabRect(i-1);
                 }
-                if (sbRect.X >= this.checkPoint || this.checkPoint <= sbNextRect.X)
+                // Tabs right of the clicked point close here, tabs left of it in the branch below.
+                if (sbRect.X > this.checkPoint)
                 {
                     if (this.TabPages[i].Controls[0].GetType().BaseType == typeof(FormScreenBase))
                     {
@@ -180,7 +185,7 @@ namespace AlriLor.RENSANEX.Control
                         this.TabPages.RemoveAt(i);
                     }
                 }
-                if(sbRect.X == sbNextRect.X)
+                else if (sbRect.Right <= this.checkPoint)
                 {
                     if (this.TabPages[i].Controls[0].GetType().BaseType == typeof(FormScreenBase))
                     {

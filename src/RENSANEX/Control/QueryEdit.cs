@@ -102,6 +102,7 @@ namespace AlriLor.RENSANEX.Control
             switch (m.Msg)
             {
                 case WM_SIZE:
+                    if (g != null) g.Dispose();
                     g = System.Drawing.Graphics.FromHwnd(this.Handle);
                     break;
                 case WM_PAINT:
@@ -321,6 +322,9 @@ namespace AlriLor.RENSANEX.Control
                                 int iLen = this.SelectionStart - iStartIdx;
                                 this.Select(iStartIdx, iLen);
                                 this.SelectedText = cboAuto.SelectedItem.ToString();
+                                // TextChanged has cleared the flag; set again, KeyPress skips
+                                // the Enter that accepted the choice.
+                                bSkipAutoWord = e.KeyCode == Keys.Enter;
                             }
                         }
                         else if (e.KeyCode == Keys.Escape)

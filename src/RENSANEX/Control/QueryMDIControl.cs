@@ -93,9 +93,13 @@ namespace AlriLor.RENSANEX.Control
             }
         }
 
+        private ContextMenuStrip _contextMenuStrip = null;
+
         private ContextMenuStrip GetContextMenuStrip()
         {
-            ContextMenuStrip myContextMenuStrip = new ContextMenuStrip();
+            // One menu per control, so hiding it hides the one that is shown.
+            if (_contextMenuStrip != null) return _contextMenuStrip;
+            ContextMenuStrip myContextMenuStrip = _contextMenuStrip = new ContextMenuStrip();
             ToolStripMenuItem singleItem = new ToolStripMenuItem("닫기");
             ToolStripMenuItem allItem = new ToolStripMenuItem("모두 닫기");
 

@@ -391,6 +391,8 @@ namespace AlriLor.RENSANEX.Database
 
                 _DbCon.Dispose();
                 _DbCon = null;
+                // A transaction belongs to the connection it was begun on and ends with it.
+                _dbTransaction = null;
 
                 // Reset only after _DbCon is null, so a later unexpected drop on a new connection
                 // is reconnected again.
@@ -1084,8 +1086,8 @@ namespace AlriLor.RENSANEX.Database
                     // Connect() first calls Close(), which raises _DbClosing and disposes the
                     // connection that just dropped, so the reconnect does not run this branch
                     // again for that closure; it then builds and opens a fresh connection with
-                    // this handler attached. Any open _dbTransaction belonged to the dropped
-                    // connection.
+                    // this handler attached. Close() also drops any _dbTransaction, which
+                    // belonged to the dropped connection.
                     Connect();
                 }
             }

@@ -2074,6 +2074,8 @@ namespace AlriLor.RENSANEX.Database
 				szValue = szValue.Replace("'", "''");
 				szSubQuery = string.Format(" input_value = '{0}' ", szValue);
 			}
+			// Without input_value there is nothing to set, so no row is changed.
+			if (szSubQuery == string.Empty) return 0;
 
 			string szQuery = string.Format(@"   
                 UPDATE

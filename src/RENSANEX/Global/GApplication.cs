@@ -90,6 +90,7 @@ namespace AlriLor.RENSANEX.Global
                     {
                         InsideBankAppPath = regInside.GetValue("ExecuteDir").ToString();
                     }
+                    if (regInside != null) regInside.Close();
 
                     // inside bank lite
                     // HKCU\Software\PelmeNo\InsideBankLite\IBL
@@ -99,6 +100,7 @@ namespace AlriLor.RENSANEX.Global
                     {
                         InsideBankLiteAppPath = regInside.GetValue("AppDirectory").ToString();
                     }
+                    if (regInside != null) regInside.Close();
 
                     // InsideBank Client 경로 : HKCU\Software\PelmeNo\InsideBankNew\AppDirectory
                     // InsideBank Service 경로 : Client경로를 조합하여 추출
@@ -116,6 +118,7 @@ namespace AlriLor.RENSANEX.Global
                         InsideBankNewSAppPath = InsideBankNewCAppPath.Replace("Client", "Service"); //insidebackNewC의 경로를 조합하여 위치 파악
                     }
                 }
+                if (regInside != null) regInside.Close();
 
                 return 0;
             }

@@ -611,9 +611,8 @@ namespace AlriLor.RENSANEX.Common.Utility
                 StringBuilder sbRow = new StringBuilder(String.Empty);
                 foreach (string strCol in aryColumns)
                 {
-                    // DELETE conditions are built from aryColumns, joined with AND. This switch
-                    // has no byte[] case, so byte arrays go to the default branch and are quoted
-                    // as their ToString text.
+                    // DELETE conditions are built from aryColumns, joined with AND. Byte arrays
+                    // are compared as the Base64 text the other generators write.
                     StringBuilder sbCol = new StringBuilder(QuoteSQLIdentifier(strCol) + " = ");
                     if (sbRow.ToString() != String.Empty)
                         sbRow.Append(" AND ");
@@ -644,6 +643,10 @@ namespace AlriLor.RENSANEX.Common.Utility
                                 }
 
                                 sbCol.Append(String.Format("'{0}'", strDateStr));
+                                break;
+
+                            case "system.byte[]":
+                                sbCol.Append(String.Format("'{0}'", Convert.ToBase64String((byte[])dr[strCol])));
                                 break;
 
                             default:
@@ -1489,7 +1492,7 @@ namespace AlriLor.RENSANEX.Common.Utility
             // char, is quoted as a string literal.
             if (value is sbyte || value is byte || value is short || value is ushort || value is int || value is uint
                 || value is long || value is ulong || value is float || value is double || value is decimal)
-                return Convert.ToString(value);
+                return Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
 
             return String.Format("'{0}'", QuoteSQLString(value));
         }
@@ -1962,9 +1965,9 @@ namespace AlriLor.RENSANEX.Common.Utility
                 if (lastValue == null || !(ColumnEqual(lastValue, dr[szColumn])))
                 {
                     lastValue = dr[szColumn];
-                    // The count filter is built by concatenation as column = 'value', so the
-                    // value's text must parse inside a filter expression.
-                    dtResult.Rows.Add(new object[] { lastValue,  dtSrc.Select(szColumn + "='" + lastValue + "'").Length});
+                    // The count filter is column = 'value' with the value's apostrophes doubled,
+                    // or column IS NULL for a null value.
+                    dtResult.Rows.Add(new object[] { lastValue,  dtSrc.Select(lastValue == DBNull.Value ? szColumn + " IS NULL" : szColumn + "='" + QuoteSQLString(lastValue) + "'").Length});
                 }
             }
 
@@ -1998,8 +2001,9 @@ namespace AlriLor.RENSANEX.Common.Utility
             // drows keeps the table's current order and drowsSorted applies szSortExt. The check
             // passes when both orders start with a row that has the same values in every column of
             // alCols.
-            DataRow[] drows = dt.Select(szKeyCol + "='" + drowKeys[0][szKeyCol] + "'");
-            DataRow[] drowsSorted = dt.Select(szKeyCol + "='" + drowKeys[0][szKeyCol] + "'", szSortExt);
+            string szKeyFilter = drowKeys[0][szKeyCol] == DBNull.Value ? szKeyCol + " IS NULL" : szKeyCol + "='" + QuoteSQLString(drowKeys[0][szKeyCol]) + "'";
+            DataRow[] drows = dt.Select(szKeyFilter);
+            DataRow[] drowsSorted = dt.Select(szKeyFilter, szSortExt);
 
             foreach (String szCol in alCols)
             {
@@ -2061,11 +2065,11 @@ namespace AlriLor.RENSANEX.Common.Utility
                         }
 
 
-                        // Int group values are compared without quotes. All other types are
-                        // compared as quoted text.
+                        // Int group values are compared without quotes, a null one with is null.
+                        // All other types are compared as quoted text, apostrophes doubled.
                         if (dtResult.Columns[groupByCol].DataType == typeof(int))
                         {
-                            conditionStr += groupByCol + " = " + dtResult.Rows[i][groupByCol];
+                            conditionStr += dtResult.Rows[i][groupByCol] == DBNull.Value ? groupByCol + " is null" : groupByCol + " = " + dtResult.Rows[i][groupByCol];
                         }
                         else
                         {
@@ -2077,7 +2081,7 @@ namespace AlriLor.RENSANEX.Common.Utility
                             }
                             else
                             {
-                                conditionStr += groupByCol + " = '" + dtResult.Rows[i][groupByCol] + "'";
+                                conditionStr += groupByCol + " = '" + QuoteSQLString(dtResult.Rows[i][groupByCol]) + "'";
                             }
                         }
                     }
