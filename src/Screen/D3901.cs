@@ -39,7 +39,7 @@ namespace AlriLor.Screen
         {
             this.ctrlPanel = control;
             // Without a panel there is no search control, and every later search throws into the
-            // handlers' empty catch blocks.
+            // handlers' catch blocks, which show the error.
             if (control == null) return;
             SetSearchControl(control);
         }
@@ -57,8 +57,9 @@ namespace AlriLor.Screen
                 NextWordSearch();
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                ShowSearchError(ex);
             }
         }
         private void btn이전_Click(object sender, EventArgs e)
@@ -70,9 +71,9 @@ namespace AlriLor.Screen
                 PrevWordSearch();
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                ShowSearchError(ex);
             }
         }
 
@@ -255,6 +256,16 @@ namespace AlriLor.Screen
         {
             return tbx단어.Text;
         }
+        /// <summary>
+        /// A search that fails, such as an invalid regular expression, resets the counter and
+        /// tells the user why.
+        /// </summary>
+        private void ShowSearchError(Exception ex)
+        {
+            this.SetLb개수(0, 0);
+            GApplication.MessageBoxWarning(ex.Message);
+        }
+
         private void SetLb개수(int curCnt, int findCnt)
         {
             // The label shows "current/total", for example "2/5". It shows "0/0" when there is
@@ -289,9 +300,9 @@ namespace AlriLor.Screen
                     Close();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                ShowSearchError(ex);
             }
         }
 
@@ -313,9 +324,9 @@ namespace AlriLor.Screen
                     Close();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                ShowSearchError(ex);
             }
         }
 
@@ -909,9 +920,9 @@ namespace AlriLor.Screen
                 int findLen = -1;
                 if (searchMode ==  SEARCH_MODE.DEFAULT)   // 기본 모드
                 {
-                    // IndexOf(string, int) uses the current culture, unlike the ordinal Contains
-                    // used for tree nodes. The two views can disagree on the same word.
-                    findIdx = textBox.Text.IndexOf(sWord, startIdx);
+                    // Ordinal, like the Contains used for tree nodes, so a hit spans exactly the
+                    // word's length.
+                    findIdx = textBox.Text.IndexOf(sWord, startIdx, StringComparison.Ordinal);
                     if (findIdx == -1)
                     {
                         // 더이상 찾을 단어가 없을 경우
@@ -926,7 +937,7 @@ namespace AlriLor.Screen
                     // The regex path runs over the whole text in one pass and returns directly,
                     // ignoring startIdx. Regex matches never overlap, and an empty-width match is
                     // added with length 0. An invalid pattern throws here, and the button and key
-                    // handlers swallow that exception.
+                    // handlers show that exception's message.
                     MatchCollection mc = regex.Matches(textBox.Text);
                     // 매치되면
                     if (mc.Count > 0)
@@ -945,10 +956,11 @@ namespace AlriLor.Screen
 
                 // Searching resumes right after the previous hit, so DEFAULT mode finds
                 // non-overlapping matches. For "aa" in "aaaa" the hits are (0,2) and (2,2), not
-                // three. The call nests one level deeper per match, so a text with a very large
-                // number of hits makes the stack very deep.
-                List<int[]> child = RecSearchText(textBox, findIdx + findLen, sWord , searchMode);
-                searchInfo.AddRange(child);
+                // three. The later hits are found in a loop over the same text, so the stack
+                // stays flat however many hits there are.
+                string text = textBox.Text;
+                while ((findIdx = text.IndexOf(sWord, findIdx + findLen, StringComparison.Ordinal)) != -1)
+                    searchInfo.Add(new int[] { findIdx, findLen });
 
                 return searchInfo;
             }

@@ -531,6 +531,8 @@ namespace AlriLor.Screen
             try
             {
                 this.Cursor = Cursors.WaitCursor;
+                // A new connection replaces the one page 2 holds, which is closed first.
+                CloseOdbcManager();
                 string connectType = GetTbx외부ERP연결형식();
                 string dbType = GetTbx데이터베이스형식();
                 string dsn = GetTbxDSN();
@@ -660,7 +662,7 @@ namespace AlriLor.Screen
 
         public void InitTbx데이터베이스형식()
         {
-            tbx외부ERP연결형식.Text = string.Empty;
+            tbx데이터베이스형식.Text = string.Empty;
         }
 
         public void InitTbxDSN()
@@ -1172,8 +1174,10 @@ namespace AlriLor.Screen
 
                 GApplication.LoadScreen(3802, so, out sr);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Trace.WriteLine(ex.Message);
+                GApplication.MessageBoxStop(ex.Message);
             }
         }
 
@@ -1304,6 +1308,7 @@ namespace AlriLor.Screen
             {
                 e.DrawBackground();
                 e.Graphics.DrawString(display, font, brush, rect);
+                font.Dispose();
             }
         }
 

@@ -285,6 +285,8 @@ namespace AlriLor.Screen
                     AND a.TABLE_SCHEMA = b.TABLE_SCHEMA
                     AND a.TABLE_NAME = b.TABLE_NAME
                     AND a.COLUMN_NAME = b.COLUMN_NAME
+                    AND b.CONSTRAINT_NAME IN (SELECT c.CONSTRAINT_NAME FROM INFORMATION_SCHEMA.TABLE_CONSTRAINTS c
+                        WHERE c.CONSTRAINT_TYPE = 'PRIMARY KEY' AND c.TABLE_SCHEMA = b.TABLE_SCHEMA AND c.TABLE_NAME = b.TABLE_NAME)
                     WHERE 
 	                    a.TABLE_NAME = '{0}'
                     ORDER BY COLUMN_KEY DESC, COLUMN_NAME ASC
@@ -353,15 +355,17 @@ namespace AlriLor.Screen
 
                     int ret = ExecuteReader(query, out ds);
 
-                    if (ret < 0 || ds == null || ds.Tables.Count == 0)
+                    // A table name in another case gives no rows rather than an error, and is
+                    // tried again in lower case.
+                    if (ret < 0 || ds == null || ds.Tables.Count == 0 || ds.Tables[0].Rows.Count == 0)
                     {
-                        query = query.ToLower();
+                        query = query.Replace("'" + tableName + "'", "'" + tableName.ToLower() + "'");
                         if(dbm != null)
                         {
                             ret = GDBManage.ODBCExecuteReader(dbm, query, out ds);
                         }
 
-                        if (ret < 0 || ds == null || ds.Tables.Count == 0)
+                        if (ret < 0 || ds == null || ds.Tables.Count == 0 || ds.Tables[0].Rows.Count == 0)
                         {
                             string message = string.Format("ERP테이블 조회 중 오류가 발생하였습니다.({0})", tableName);
 

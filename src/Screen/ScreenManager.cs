@@ -201,12 +201,15 @@ namespace AlriLor.Screen
                     else
                     {
                         // Open forms are looked up by the type letter plus code, e.g. "F1234"; if
-                        // one is found the existing screen is focused and no second copy is added.
+                        // one is found the existing screen is focused and returned, and the new
+                        // copy is disposed instead of added.
                         Form of = Application.OpenForms[screenType.ToString().Substring(0, 1) + szCode];
 
                         if (of != null)
                         {
-                            AlriLor.RENSANEX.Global.GApplication.MDIControl.FocusForm(screenBase);
+                            AlriLor.RENSANEX.Global.GApplication.MDIControl.FocusForm((ScreenBase)of);
+                            screenResult.ScreenBase = (ScreenBase)of;
+                            screenBase.Dispose();
                             return SCREEN_RCODE.SUCCESS;
                         }
 

@@ -95,6 +95,28 @@ namespace AlriLor.Tests
         }
 
         [Fact]
+        public void ColumnInfoOfAMySqlTableNamedInAnotherCaseIsReadInLowerCase()
+        {
+            Ui.RunMain(() =>
+            {
+                var odbc = Db.Manager(AlriLor.RENSANEX.Database.DatabaseManager.DatabaseType.ODBC, "DSN=ERPDB;UID=erp;PWD=erp1234");
+                Db.Exec(odbc, "DROP TABLE IF EXISTS t_lower", "CREATE TABLE t_lower (LOW_KEY INT PRIMARY KEY, LOW_NAME VARCHAR(10))");
+                try
+                {
+                    Page1(1001);
+                    Assert.Equal("정상적으로 연결되었습니다.", Connect());
+                    object service = Ui.Field<object>(Erp, "dbService");
+                    var info = (DataTable)service.GetType().GetMethod("GetERPTableInfo").Invoke(service, new object[] { "T_LOWER" });
+                    Assert.Equal(new[] { "LOW_KEY|Y", "LOW_NAME|N" }, info.Rows.Cast<DataRow>().Select(r => r["COLUMN_NAME"] + "|" + r["COLUMN_KEY"]));
+                }
+                finally
+                {
+                    Db.Exec(odbc, "DROP TABLE t_lower");
+                }
+            });
+        }
+
+        [Fact]
         public void LocalConnectionListsServicesConditionsAndFilteredErpRows()
         {
             Ui.RunMain(() =>

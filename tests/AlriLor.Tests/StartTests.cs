@@ -2,6 +2,7 @@ using System.Linq;
 using System.Windows.Forms;
 using AlriLor.RENSANEX.Global;
 using AlriLor.Screen;
+using AlriLor.Screen.Base;
 using Xunit;
 
 namespace AlriLor.Tests
@@ -22,6 +23,20 @@ namespace AlriLor.Tests
                 // each side tree holds its one database node at the root
                 foreach (Form side in new Form[] { Application.OpenForms.OfType<G9001>().Single(), Application.OpenForms.OfType<G9002>().Single() })
                     Assert.Single(Ui.Field<TreeView>(side, "treeDB").Nodes);
+            });
+        }
+
+        [Fact]
+        public void LoadingAnOpenFormScreenAgainGivesTheOpenOne()
+        {
+            Ui.RunMain(() =>
+            {
+                var tool = GApplication.MDIControl.TabPages.Cast<TabPage>().Select(p => p.Controls[0]).OfType<F3000>().Single();
+                int tabs = GApplication.MDIControl.TabPages.Count;
+                ScreenResult result;
+                Assert.True(GApplication.LoadScreen(3000, new ScreenOption(), out result) >= 0);
+                Assert.Same(tool, result.ScreenBase);
+                Assert.Equal(tabs, GApplication.MDIControl.TabPages.Count);
             });
         }
 

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using AlriLor.Screen;
 using Xunit;
@@ -120,6 +122,22 @@ namespace AlriLor.Tests
                 dialog.Close();
                 text.Select(0, 6);
                 Assert.Equal(Color.Transparent, text.SelectionBackColor);
+            });
+        }
+
+        [Fact]
+        public void TextSearchFindsEveryHitOfAWordRepeatedManyThousandTimes()
+        {
+            Ui.Run(() =>
+            {
+                // the searcher behind the dialog, without the highlighting of every hit
+                var text = new RichTextBox { Name = D3901.KEY_TEXTBOX, Text = string.Concat(Enumerable.Repeat("ab ", 50000)) };
+                Type searcher = typeof(D3901).GetNestedType("SearchTextBox", BindingFlags.NonPublic);
+                object mode = Enum.Parse(typeof(D3901).GetNestedType("SEARCH_MODE", BindingFlags.NonPublic), "DEFAULT");
+                var hits = (List<int[]>)searcher.GetMethod("RecSearchText", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(Activator.CreateInstance(searcher, text), new object[] { text, 0, "ab", mode });
+                Assert.Equal(50000, hits.Count);
+                Assert.Equal(new[] { 3 * 49999, 2 }, hits[49999]);
             });
         }
 

@@ -51,8 +51,8 @@ namespace AlriLor.Screen.Base
             if (frmMain == null || frmMain.IsDisposed) return;
 
             ScreenBase frmActive = GApplication.MDIControl.getActivateFrom();
-            // Resets the main window title whenever a form screen is activated.
-            frmMain.Text = GApplication.Title;
+            // The main window title names the activated form screen after the application title.
+            frmMain.Text = frmActive == null ? GApplication.Title : GApplication.Title + " - " + frmActive.GetScreenName();
         }
 
         protected override void OnClosed(EventArgs e)
