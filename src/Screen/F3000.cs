@@ -102,7 +102,6 @@ namespace AlriLor.Screen
                     treePG.TopNode.Expand();
                     treePG.EndUpdate();
                     treePG.Update();
-                    treePG.EndUpdate();
 
                     // The table list goes to screen 3001 with an opcode that names the database,
                     // so the receiver can tell the three lists apart.
@@ -118,6 +117,11 @@ namespace AlriLor.Screen
 
                     GApplication.SetStatusText(this, "테이블 정보 설정완료!");
                 }
+            }
+            else
+            {
+                // A failed query leaves no table list, and the tree must not stay frozen.
+                treePG.EndUpdate();
             }
         }
 
@@ -148,7 +152,6 @@ namespace AlriLor.Screen
                         treeMS.TopNode.Expand();
                         treeMS.EndUpdate();
                         treeMS.Update();
-                        treeMS.EndUpdate();
 
                         if (_dtTableName != null)
                         {
@@ -162,6 +165,10 @@ namespace AlriLor.Screen
 
                         GApplication.SetStatusText(this, "테이블 정보 설정완료!");
                     }
+                }
+                else
+                {
+                    treeMS.EndUpdate();
                 }
             }
             catch (Exception e)
@@ -194,7 +201,6 @@ namespace AlriLor.Screen
                         treeSQL.TopNode.Expand();
                         treeSQL.EndUpdate();
                         treeSQL.Update();
-                        treeSQL.EndUpdate();
 
                         if (_dtTableName != null)
                         {
@@ -208,6 +214,10 @@ namespace AlriLor.Screen
 
                         GApplication.SetStatusText(this, "테이블 정보 설정완료!");
                     }
+                }
+                else
+                {
+                    treeSQL.EndUpdate();
                 }
             }
             catch (Exception e)
@@ -409,12 +419,16 @@ namespace AlriLor.Screen
             }
         }
 
+        private ContextMenuStrip _contextMenuStrip = null;
+
         /// <summary>
-        /// A new menu is built on every right-click, with a single column-information item.
+        /// The menu is built on the first right-click, with a single column-information item, and
+        /// shown again on the later ones.
         /// </summary>
         private ContextMenuStrip GetContextMenuStrip()
         {
-            var contextMenuStrip = new ContextMenuStrip();
+            if (_contextMenuStrip != null) return _contextMenuStrip;
+            var contextMenuStrip = _contextMenuStrip = new ContextMenuStrip();
 
             var columnItem = new ToolStripMenuItem("컬럼정보");
             
@@ -550,7 +564,7 @@ namespace AlriLor.Screen
             var Ev_ = new ScreenEventArgs();
             Ev_.Data["OPCODE"] = "DBTableSelectedName";
             Ev_.Data["MSG"] = e.Node.Text;
-            Ev_.Data["DB"] = "BP";
+            Ev_.Data["DB"] = "PG";
             OnScreen_Send(Ev_);
         }
 

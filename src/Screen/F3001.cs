@@ -43,12 +43,12 @@ namespace AlriLor.Screen {
             // index below stays 0, no event fires, so this value is the one that stays.
             _dbm = GContainer.M_DB_MS;
 
-            // The first state that reports a connection picks the index. When neither reports one,
-            // the screen falls back to index 2.
+            // The first state that reports a connection picks the index (0 MSSQL, 2 POSTGRE). When
+            // neither reports one, the screen falls back to index 2.
             if (_dbm.MSConnectionState) {
                 cboDb.SelectedIndex = 0;
             } else if (_dbm.PGConnectionState) {
-                cboDb.SelectedIndex = 1;
+                cboDb.SelectedIndex = 2;
             } else {
                 cboDb.SelectedIndex = 2;
             }
@@ -271,8 +271,9 @@ namespace AlriLor.Screen {
             if (e.RowIndex < 0 || e.ColumnIndex < 0)
                 return;
 
-            // The cell text is inserted at the caret and replaces any selection in the editor.
-            this.txtQuery.SelectedText = dt.Rows[e.RowIndex][e.ColumnIndex].ToString();
+            // The cell text is inserted at the caret and replaces any selection in the editor. The
+            // grid shows the table's DefaultView, so a sorted grid reads the row it shows.
+            this.txtQuery.SelectedText = dt.DefaultView[e.RowIndex][e.ColumnIndex].ToString();
         }
 
         private void dataGridView1_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e) {

@@ -75,9 +75,9 @@ namespace AlriLor.Screen
                             }
                             treeDB.TopNode.Expand();
                             treeDB.EndUpdate();
-                            GApplication.SetStatusText(this, "테이블 정보 설정완료!");
-                            // _dtTableName is set only after a successful query, so a screen that
-                            // never loaded tables sends nothing.
+                            GApplication.SetStatusText(this, _dtTableName != null ? "테이블 정보 설정완료!" : "테이블 정보를 읽지 못했습니다.");
+                            // _dtTableName is set only after a successful query and cleared by a
+                            // failed one, so a screen without a current table list sends nothing.
                             if (_dtTableName != null)
                             {
                                 ScreenEventArgs arg = new ScreenEventArgs();
@@ -118,6 +118,7 @@ namespace AlriLor.Screen
             }
             catch (Exception ex)
             {
+                _dtTableName = null;
                 Trace.WriteLine(ex.ToString());
             }
         }

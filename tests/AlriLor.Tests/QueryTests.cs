@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
@@ -126,6 +127,13 @@ namespace AlriLor.Tests
                 Assert.Equal(2, Grid.Rows.Count);
                 Assert.Equal("2건", Ui.Field<ToolStripStatusLabel>(Query, "lb건수").Text);
                 Assert.True(Ui.WaitFor(() => "2".Equals(Grid.Rows[1].HeaderCell.Value)));
+
+                // a double-click in a sorted grid takes the value of the row it shows
+                Grid.Sort(Grid.Columns[0], ListSortDirection.Descending);
+                SetText("", 0);
+                Ui.Raise(Grid, "OnCellMouseDoubleClick", new DataGridViewCellMouseEventArgs(0, 0, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)));
+                Assert.Equal("b", Editor.Text);
+                SetText("select 'a' as c union all select 'b'; select 1 as n", 0);
 
                 Editor.Select(0, "select 'a' as c".Length);
                 Click("btn실행");
