@@ -805,7 +805,7 @@ namespace AlriLor.Screen
                     return;
                 }
                 _lastInfo = new SearchInfo(textBox, s단어, searchMode);
-                _lastInfo.searchList.AddRange(RecSearchText(textBox, 0, _lastInfo.word,searchMode));
+                _lastInfo.searchList.AddRange(SearchText(textBox, 0, _lastInfo.word,searchMode));
                 if (_lastInfo.searchList.Count == 0)
                 {
                     totalCnt = 0;
@@ -906,11 +906,10 @@ namespace AlriLor.Screen
             /// <param name="sWord"></param>
             /// <param name="searchMode"></param>
             /// <returns></returns>
-            private List<int[]> RecSearchText(RichTextBox textBox, int startIdx, String sWord, SEARCH_MODE searchMode)
+            private List<int[]> SearchText(RichTextBox textBox, int startIdx, String sWord, SEARCH_MODE searchMode)
             {
                 List<int[]> searchInfo = new List<int[]>();
-                // Past the end of the text the recursion stops with an empty list. This check is
-                // also what ends the chain when the last match touches the end of the text.
+                // A start past the end of the text gives an empty list.
                 if (textBox.Text == null || startIdx >= textBox.Text.Length)
                 {
                     

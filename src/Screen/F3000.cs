@@ -540,7 +540,7 @@ namespace AlriLor.Screen
             }
         }
 
-        private void treePG_ModeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
+        private void treePG_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
         {
             if (e.Button.Equals(MouseButtons.Right)) // 마우스 오른쪽 버튼을 클릭했다면
             {
@@ -732,7 +732,7 @@ namespace AlriLor.Screen
             this.treePG.Name = "treePG";
             this.treePG.Size = new System.Drawing.Size(214, 582);
             this.treePG.TabIndex = 4;
-            this.treePG.NodeMouseClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.treePG_ModeMouseClick);
+            this.treePG.NodeMouseClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.treePG_NodeMouseClick);
             this.treePG.NodeMouseDoubleClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.treePG_NodeMouseDoubleClick);
             this.treePG.KeyDown += new System.Windows.Forms.KeyEventHandler(this.treePG_KeyDown);
             // 

@@ -19,7 +19,7 @@ namespace AlriLor.Screen {
         private System.Windows.Forms.DataGridView dataGridView1;
         private System.Windows.Forms.StatusStrip statusStrip1;
         private System.Windows.Forms.ToolStripStatusLabel lb상태메세지;
-        private System.Windows.Forms.ToolStripStatusLabel ls소요시간;
+        private System.Windows.Forms.ToolStripStatusLabel lb소요시간;
         private System.Windows.Forms.ToolStripStatusLabel lb건수;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.ComboBox cboQueryTable;
@@ -54,7 +54,7 @@ namespace AlriLor.Screen {
             }
         }
 
-        #region Overrride Methods
+        #region Override Methods
 
         public override String GetScreenCode() {
             return "3001";
@@ -487,7 +487,7 @@ CREATE USER [dzicube] FOR LOGIN [dzicube]
             this.dataGridView1 = new System.Windows.Forms.DataGridView();
             this.statusStrip1 = new System.Windows.Forms.StatusStrip();
             this.lb상태메세지 = new System.Windows.Forms.ToolStripStatusLabel();
-            this.ls소요시간 = new System.Windows.Forms.ToolStripStatusLabel();
+            this.lb소요시간 = new System.Windows.Forms.ToolStripStatusLabel();
             this.lb건수 = new System.Windows.Forms.ToolStripStatusLabel();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.cboQueryTable = new System.Windows.Forms.ComboBox();
@@ -626,7 +626,7 @@ CREATE USER [dzicube] FOR LOGIN [dzicube]
             // 
             this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.lb상태메세지,
-            this.ls소요시간,
+            this.lb소요시간,
             this.lb건수});
             this.statusStrip1.Location = new System.Drawing.Point(0, 319);
             this.statusStrip1.Name = "statusStrip1";
@@ -642,12 +642,12 @@ CREATE USER [dzicube] FOR LOGIN [dzicube]
             this.lb상태메세지.Spring = true;
             this.lb상태메세지.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
-            // ls소요시간
+            // lb소요시간
             // 
-            this.ls소요시간.BorderSides = System.Windows.Forms.ToolStripStatusLabelBorderSides.Right;
-            this.ls소요시간.Name = "ls소요시간";
-            this.ls소요시간.Size = new System.Drawing.Size(59, 19);
-            this.ls소요시간.Text = "00:00:00";
+            this.lb소요시간.BorderSides = System.Windows.Forms.ToolStripStatusLabelBorderSides.Right;
+            this.lb소요시간.Name = "lb소요시간";
+            this.lb소요시간.Size = new System.Drawing.Size(59, 19);
+            this.lb소요시간.Text = "00:00:00";
             // 
             // lb건수
             // 

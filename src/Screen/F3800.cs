@@ -14,7 +14,7 @@ namespace AlriLor.Screen
 {
     public partial class F3800 : FormScreenBase
     {
-        #region Vriable
+        #region Variable
 
         private const string CHECK_COLUMN = "S";
         private const int ROW_LIMIT = 500;
@@ -1755,13 +1755,13 @@ namespace AlriLor.Screen
             return col;
         }
 
-        private DataGridViewTextBoxColumn CreateGridColumn(string mapName, string haederName, DataGridViewContentAlignment alignment)
+        private DataGridViewTextBoxColumn CreateGridColumn(string mapName, string headerName, DataGridViewContentAlignment alignment)
         {
             DataGridViewTextBoxColumn col = new DataGridViewTextBoxColumn();
             col.DataPropertyName = mapName;
             col.Name = mapName;
             col.Resizable = DataGridViewTriState.True;
-            col.HeaderText = haederName;
+            col.HeaderText = headerName;
             col.HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
             col.ReadOnly = true;
             col.Width = 100;
@@ -1772,17 +1772,17 @@ namespace AlriLor.Screen
             return col;
         }
 
-        private DataGridViewTextBoxColumn CreateGridColumn(string mapName, string haederName, DataGridViewContentAlignment alignment, int width)
+        private DataGridViewTextBoxColumn CreateGridColumn(string mapName, string headerName, DataGridViewContentAlignment alignment, int width)
         {
-            DataGridViewTextBoxColumn col = CreateGridColumn(mapName, haederName, alignment, DataGridViewAutoSizeColumnMode.None);
+            DataGridViewTextBoxColumn col = CreateGridColumn(mapName, headerName, alignment, DataGridViewAutoSizeColumnMode.None);
             col.Width = width;
 
             return col;
         }
 
-        private DataGridViewTextBoxColumn CreateGridColumn(string mapName, string haederName, DataGridViewContentAlignment alignment, DataGridViewAutoSizeColumnMode mode)
+        private DataGridViewTextBoxColumn CreateGridColumn(string mapName, string headerName, DataGridViewContentAlignment alignment, DataGridViewAutoSizeColumnMode mode)
         {
-            DataGridViewTextBoxColumn col = CreateGridColumn(mapName, haederName, alignment);
+            DataGridViewTextBoxColumn col = CreateGridColumn(mapName, headerName, alignment);
             col.AutoSizeMode = mode;
 
             return col;

@@ -134,7 +134,7 @@ namespace AlriLor.Tests
                 var text = new RichTextBox { Name = D3901.KEY_TEXTBOX, Text = string.Concat(Enumerable.Repeat("ab ", 50000)) };
                 Type searcher = typeof(D3901).GetNestedType("SearchTextBox", BindingFlags.NonPublic);
                 object mode = Enum.Parse(typeof(D3901).GetNestedType("SEARCH_MODE", BindingFlags.NonPublic), "DEFAULT");
-                var hits = (List<int[]>)searcher.GetMethod("RecSearchText", BindingFlags.Instance | BindingFlags.NonPublic)
+                var hits = (List<int[]>)searcher.GetMethod("SearchText", BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(Activator.CreateInstance(searcher, text), new object[] { text, 0, "ab", mode });
                 Assert.Equal(50000, hits.Count);
                 Assert.Equal(new[] { 3 * 49999, 2 }, hits[49999]);

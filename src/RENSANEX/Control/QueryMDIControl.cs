@@ -106,7 +106,7 @@ namespace AlriLor.RENSANEX.Control
             myContextMenuStrip.Items.AddRange(new ToolStripItem[] { singleItem, allItem });
 
             singleItem.Click += new System.EventHandler(this.delItem_Click);
-            allItem.Click += new System.EventHandler(this.allDellItem_Click);
+            allItem.Click += new System.EventHandler(this.allDelItem_Click);
 
             return myContextMenuStrip;
         }
@@ -145,7 +145,7 @@ namespace AlriLor.RENSANEX.Control
             }
         }
 
-        private void allDellItem_Click(object sender, EventArgs e)
+        private void allDelItem_Click(object sender, EventArgs e)
         {
             for (int i = this.TabPages.Count - 1; i >= 0; i--)
             {
@@ -172,7 +172,7 @@ namespace AlriLor.RENSANEX.Control
             return 0;
         }
 
-        public ScreenBase getActivateFrom()
+        public ScreenBase getActiveForm()
         {
             ScreenBase sb = null;
             if (this.TabPages.Count > 0)

@@ -50,7 +50,7 @@ namespace AlriLor.Screen.Base
             // title is left alone then.
             if (frmMain == null || frmMain.IsDisposed) return;
 
-            ScreenBase frmActive = GApplication.MDIControl.getActivateFrom();
+            ScreenBase frmActive = GApplication.MDIControl.getActiveForm();
             // The main window title names the activated form screen after the application title.
             frmMain.Text = frmActive == null ? GApplication.Title : GApplication.Title + " - " + frmActive.GetScreenName();
         }

@@ -98,17 +98,17 @@ namespace AlriLor.Screen.Base
                     OnScreen_Recv(sender, e);
                 }
             }
-            catch (System.ObjectDisposedException ex1)
+            catch (System.ObjectDisposedException ex)
             {
-                Trace.WriteLine(ex1.ToString());
+                Trace.WriteLine(ex.ToString());
             }
-            catch (System.NullReferenceException ex2)
+            catch (System.NullReferenceException ex)
             {
-                Trace.WriteLine(ex2.ToString());
+                Trace.WriteLine(ex.ToString());
             }
-            catch (Exception ex3)
+            catch (Exception ex)
             {
-                Trace.WriteLine(ex3.ToString());
+                Trace.WriteLine(ex.ToString());
             }
         }
 

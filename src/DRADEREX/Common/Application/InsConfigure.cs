@@ -1260,7 +1260,7 @@ namespace DRADEREX.Common.Application
             }
         }
         #endregion
-        #region /// <summary>공인인증 처리 부분 : Home 뱅킹 만든 분들이 멋대로 넣은 부분</summary>
+        #region 공인인증 처리 부분 : Home 뱅킹 만든 분들이 멋대로 넣은 부분
         /// <summary>공인인증 처리 부분 : Home 뱅킹 만든 분들이 멋대로 넣은 부분</summary>
         public static bool SINGLE_USER_PASSWORD_USE
         {
