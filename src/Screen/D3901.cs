@@ -236,14 +236,12 @@ namespace AlriLor.Screen
             if (parentControl.Controls.ContainsKey(KEY_TREEVIEW))
             {
                 //JsonTreeView일 경우
-                TreeView jsonTreeView = GetJsonTreeView(parentControl);
-                return jsonTreeView;
+                return GetJsonTreeView(parentControl);
             }
             else if (parentControl.Controls.ContainsKey(KEY_TEXTBOX))
             {
                 //JsonTextBox일 경우
-                RichTextBox jsonTextBox = GetJsonTextBox(parentControl);
-                return jsonTextBox;
+                return GetJsonTextBox(parentControl);
             }
             return null;
         }
@@ -338,11 +336,9 @@ namespace AlriLor.Screen
         public TreeView GetJsonTreeView(Control control)
         {
             if (control == null || !control.Controls.ContainsKey(KEY_TREEVIEW)) return null;
-            TreeView jsonTreeView = control.Controls[KEY_TREEVIEW] as TreeView;
             // A child that has the right name but a different type yields null, and
             // FirstWordSearch then reports -1.
-            if (jsonTreeView == null) return null;
-            return jsonTreeView;
+            return control.Controls[KEY_TREEVIEW] as TreeView;
         }
         /// <summary>
         /// ctrPanel내의 JsonTextBox 획득
@@ -352,9 +348,7 @@ namespace AlriLor.Screen
         public RichTextBox GetJsonTextBox(Control control)
         {
             if (control == null || !control.Controls.ContainsKey(KEY_TEXTBOX)) return null;
-            RichTextBox jsonTextBox = control.Controls[KEY_TEXTBOX] as RichTextBox;
-            if (jsonTextBox == null) return null;
-            return jsonTextBox;
+            return control.Controls[KEY_TEXTBOX] as RichTextBox;
         }
 
         /// <summary> 

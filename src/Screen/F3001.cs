@@ -283,7 +283,7 @@ namespace AlriLor.Screen {
             }
             // With no rows there is no header to fit, and Mono throws on the width it gets.
             if (dataGridView1.Rows.Count == 0) return;
-            dataGridView1.AutoResizeRowHeadersWidth(DataGridViewRowHeadersWidthSizeMode.AutoSizeToAllHeaders); ;
+            dataGridView1.AutoResizeRowHeadersWidth(DataGridViewRowHeadersWidthSizeMode.AutoSizeToAllHeaders);
         }
 
         private void txtQuery_KeyDown(object sender, KeyEventArgs e) {
@@ -418,8 +418,7 @@ namespace AlriLor.Screen {
         /// 2024, month 3, day 7 gives "20240307".
         /// </summary>
         public string getToday() {
-            DateTime now = new DateTime();
-            now = DateTime.Now;
+            DateTime now = DateTime.Now;
 
             string receiveYmd = now.Year.ToString();
             receiveYmd += now.Month.ToString().PadLeft(2, '0');

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.Drawing;
@@ -1617,7 +1616,6 @@ namespace AlriLor.Screen
                 foreach (DataRow dr in dtERP컬럼.Rows)
                 {
                     string ERP컬럼명 = dr[TBL_ERP컬럼정보.COLUMN_NAME].ToString();
-                    string ERP컬럼TYPE = dr[TBL_ERP컬럼정보.COLUMN_TYPE].ToString();
                     string ERP컬럼PK = dr[TBL_ERP컬럼정보.COLUMN_KEY].ToString();
                     string ERP컬럼타입 = dr[TBL_ERP컬럼정보.COLUMN_TYPE].ToString();
                     string ERP컬럼NULLABLE = dr[TBL_ERP컬럼정보.IS_NULLABLE].ToString();
@@ -1657,7 +1655,6 @@ namespace AlriLor.Screen
 
         public DataTable GetGrdCheckedERPCondition()
         {
-            List<DataRow> drRemove = new List<DataRow>();
             DataTable dtEmpty = (grdERPCondition.DataSource as DataTable).Copy();
             dtEmpty.Rows.Clear();
             DataTable dt = (grdERPCondition.DataSource as DataTable).DefaultView.ToTable();
@@ -1723,8 +1720,6 @@ namespace AlriLor.Screen
                 foreach (DataRow dr in dtERP컬럼정보.Rows)
                 {
                     string COLUMN_NAME = dr[TBL_ERP컬럼정보.COLUMN_NAME].ToString();
-                    string COLUMN_KEY = dr[TBL_ERP컬럼정보.COLUMN_KEY].ToString();
-                    string COLUMN_TYPE = dr[TBL_ERP컬럼정보.COLUMN_TYPE].ToString();
                     string COLUMN_HEADER = COLUMN_NAME;
 
                     DataGridViewColumn col = CreateGridColumn(COLUMN_NAME, COLUMN_HEADER, DataGridViewContentAlignment.MiddleCenter);

@@ -219,8 +219,6 @@ namespace AlriLor.Screen
                 }
                 else if (screenType == SCREEN_TYPE.DIALOG)
                 {
-                    Form mainform = AlriLor.RENSANEX.Global.GApplication.MainForm;
-
                     // Dialog 형태
                     screenBase.OnScreenEventHandler_Send += new ScreenEventHandler_Send(GContainer.M_SCR.OnScreen_Send);
                     screenBase.Owner = screenOption.Owner == null ? AlriLor.RENSANEX.Global.GApplication.MainForm : screenOption.Owner;
@@ -379,7 +377,7 @@ namespace AlriLor.Screen
                 // Delegate BeginInvoke runs the receiver on a thread-pool thread, so the broadcast
                 // never waits for a screen to handle the message and the receiver is not on its UI
                 // thread; the IAsyncResult is never ended here.
-                IAsyncResult ar = p.BeginInvoke(sender, e, null, null);
+                p.BeginInvoke(sender, e, null, null);
                 System.Threading.Thread.Sleep(0);
             }
         }

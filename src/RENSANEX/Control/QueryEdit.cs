@@ -233,9 +233,7 @@ namespace AlriLor.RENSANEX.Control
 
             /// 리스트 컨테이너의 위치를 지정한다.
             Point pt = this.GetPositionFromCharIndex(iStartIdx);
-            Point pt2 = new Point(pt.X, pt.Y + 15);
-
-            cboAuto.Location = pt2;
+            cboAuto.Location = new Point(pt.X, pt.Y + 15);
 
             // 리스트의 크기는 10개까지는 다 나오게 하고 10개 이후로는 최대 10개까지만 표시되게 처리
             if (cboAuto.Items.Count > 10)

@@ -50,7 +50,6 @@ namespace AlriLor.RENSANEX.Crypto
         public string DecryptString(string szIn)
         {
             String szOut;
-            byte[] key = new byte[16];
             byte[] vOutBytes = null;
 
             if (String.IsNullOrEmpty(szIn))

@@ -301,9 +301,6 @@ namespace AlriLor.RENSANEX.Database
                     case DatabaseType.POSTGRE: _DbCon = new NpgsqlConnection(); break;
                     case DatabaseType.SQLITE:
                         {
-                            // strRootData is built but never read below.
-                            string strRootData = string.Format(@"{0}\{1}", DbLibraryDirectory, @"System.Data.SQLite.dll");
-                            long fileSize = 0;
                             string strDataFileFullName;
                             if (DbPlatform == DatabasePlatform.x86)
                             {
@@ -319,11 +316,8 @@ namespace AlriLor.RENSANEX.Database
                                 strDataFileFullName = string.Format(@"{0}\{1}", DbLibraryDirectory, @"System.Data.SQLite32.dll");
                             }
 
-                            // strDataFileFullName has no format placeholders, so string.Format
-                            // returns it unchanged; the path checked is the one under
-                            // DbLibraryDirectory.
-                            if (File.Exists(string.Format(strDataFileFullName, DbLibraryDirectory)))
-                                _AsmDB = Assembly.LoadFile(string.Format(strDataFileFullName, DbLibraryDirectory));
+                            if (File.Exists(strDataFileFullName))
+                                _AsmDB = Assembly.LoadFile(strDataFileFullName);
                             else
                             {
                                 // Fallback order when the file is missing from DbLibraryDirectory:
@@ -1203,8 +1197,7 @@ namespace AlriLor.RENSANEX.Database
                 // The restriction array is catalog, schema, table name, table type; only the type
                 // is fixed, to "TABLE", so views and system tables are left out and every catalog,
                 // schema and name matches.
-                DataTable dataTable = (System.Data.DataTable)myMethod.Invoke(_DbCon, new Object[] { OleDbSchemaGuid.Tables, new Object[] { null, null, null, "TABLE" } });
-                return dataTable;
+                return (DataTable)myMethod.Invoke(_DbCon, new Object[] { OleDbSchemaGuid.Tables, new Object[] { null, null, null, "TABLE" } });
             }
             catch (Exception exc)
             {

@@ -298,8 +298,6 @@ namespace AlriLor.RENSANEX.Service
                     return null;
                 }
 
-                issuerInfo = null;
-
                 X509Extensions extensions = certStructure.TbsCertificate.Extensions;
 
                 // A certificate without extensions cannot carry a policy OID, so it is rejected.
@@ -364,9 +362,7 @@ namespace AlriLor.RENSANEX.Service
             // 경로를 변경하지 못하고 고정하여 저장함.
             string szAppDataPath = @"C:\PelmeNo\InsideBankNew\AppData\NPKI";
 
-            string szCertAppDataDir = dir.Replace(szCertDir, szAppDataPath);
-
-            return szCertAppDataDir;
+            return dir.Replace(szCertDir, szAppDataPath);
         }
 
     }

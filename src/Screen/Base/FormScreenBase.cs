@@ -45,7 +45,7 @@ namespace AlriLor.Screen.Base
             //--------------------------------------------------
             // 화면 표시명
             //--------------------------------------------------
-            ScreenBase frmMain = (ScreenBase)GApplication.MainForm;
+            Form frmMain = GApplication.MainForm;
             // The main form can be missing or already disposed during startup or shutdown; its
             // title is left alone then.
             if (frmMain == null || frmMain.IsDisposed) return;
@@ -62,7 +62,7 @@ namespace AlriLor.Screen.Base
             //--------------------------------------------------
             // 화면 표시명
             //--------------------------------------------------
-            ScreenBase frmMain = (ScreenBase)GApplication.MainForm;
+            Form frmMain = GApplication.MainForm;
             if (frmMain == null || frmMain.IsDisposed) return;
 
             // Resets the main window title after a form screen closes.

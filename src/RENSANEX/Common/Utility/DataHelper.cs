@@ -2280,7 +2280,7 @@ namespace AlriLor.RENSANEX.Common.Utility
             // Each inner array becomes one row, with the first item as key and the second as
             // value. LoadDataRow accepts at most two items.
             for (int iRow = 0; iRow < pSource.GetLength(0); iRow++)            
-				dtSource.LoadDataRow((object[])pSource[iRow], true);
+				dtSource.LoadDataRow(pSource[iRow], true);
 			
             dtSource.EndLoadData();
 
