@@ -1661,8 +1661,8 @@ namespace AlriLor.Screen
 
             for (int i = 0; i < grdERPCondition.Rows.Count; i++)
             {
-                if (grdERPCondition.Rows[i].Cells["S"].Value != null
-                    && (bool)grdERPCondition.Rows[i].Cells["S"].Value)
+                if (grdERPCondition.Rows[i].Cells[CHECK_COLUMN].Value != null
+                    && (bool)grdERPCondition.Rows[i].Cells[CHECK_COLUMN].Value)
                 {
                     dtEmpty.ImportRow(dt.Rows[i]);
                 }

@@ -310,7 +310,7 @@ namespace AlriLor.RENSANEX.Control
                             else
                                 cboAuto.SelectedIndex = itemIndex + 5;
                         }
-                        else if (e.KeyCode == Keys.Enter || e.KeyValue == 0xBA) // ;
+                        else if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.OemSemicolon)
                         {
                             if (cboAuto.SelectedIndex >= 0)
                             {

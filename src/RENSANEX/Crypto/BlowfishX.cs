@@ -24,7 +24,7 @@ namespace AlriLor.RENSANEX.Crypto
             if (dwLen <= 0)
                 return string.Empty;
 
-            Int32 dwBF_BlockSize = 8;
+            Int32 dwBF_BlockSize = BlowfishECB.BLOCK_SIZE;
             int remain = dwLen % dwBF_BlockSize;
             Int32 dwFullLen;
             if (remain == 0)
@@ -62,7 +62,7 @@ namespace AlriLor.RENSANEX.Crypto
             szOut = System.Text.Encoding.Default.GetString(vOutBytes, 0, vOutBytes.Length);
 
             // ascii 1~7인 패딩을 제거한다
-            for (int i = 1; i < 8; i++)
+            for (int i = 1; i < BlowfishECB.BLOCK_SIZE; i++)
             {
                 szOut = szOut.TrimEnd((char)i);
             }

@@ -289,11 +289,11 @@ namespace AlriLor.RENSANEX.Global
             {
                 System.Diagnostics.Trace.WriteLine(ex.ToString());
                 // On an exception the result is overwritten with a marker name and no screen, and
-                // -91 is returned. A normal load failure returns -1 instead.
+                // EXCEPTION is returned. A normal load failure returns -1 instead.
                 screenResult.DialogResult = DialogResult.None;
                 screenResult.ScreenName = "[EXCEPTION]";
                 screenResult.ScreenBase = null;
-                return -91;
+                return (int)SCREEN_RCODE.EXCEPTION;
             }
 
             return 0;
